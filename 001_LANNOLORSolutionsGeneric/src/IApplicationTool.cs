@@ -1,0 +1,7 @@
+namespace LANNOLOR.Solutions.Generic
+{
+    public interface IApplicationTool
+    {
+        IApplication Application { set; get; }
+    }
+}

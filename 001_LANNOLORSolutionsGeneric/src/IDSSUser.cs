@@ -1,0 +1,10 @@
+namespace LANNOLOR.Solutions.Generic
+{
+		public interface IDSSUser
+		{
+				bool IsAdmin { get; }
+				string Role { get; }
+				object RoleId { get; }
+				string Name { get; }
+		}
+}

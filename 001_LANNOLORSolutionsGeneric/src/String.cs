@@ -1,0 +1,93 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace LANNOLOR.Solutions.Generic
+{
+    [Serializable]
+    [DesignerCategory("code")]
+    [System.CodeDom.Compiler.GeneratedCode("XsdToClass", "1.0.0.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.ReadOnly(false)]
+    [System.Xml.Serialization.XmlType(Namespace = "BaseSchema.xsd")]
+    public class String : BaseTypeDescriptor
+    {
+        public String()
+        {
+            this.readOnlyField = true;
+        }
+
+        KeyValuePairCollection listField;
+
+        string displayNameField;
+
+        string valueField;
+
+        bool readOnlyField;
+
+
+        [Browsable(false)]
+        [DisplayName("List")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("ListEntry", IsNullable = false)]
+        public KeyValuePairCollection List
+        {
+            get
+            {
+                return this.listField;
+            }
+            set
+            {
+                this.listField = value;
+            }
+        }
+
+        [Browsable(false)]
+        [DisplayName("DisplayName"), System.Xml.Serialization.XmlAttributeAttribute()]
+        public string DisplayName
+        {
+            get
+            {
+                return this.displayNameField;
+            }
+            set
+            {
+                this.displayNameField = value;
+            }
+        }
+
+        [Browsable(false)]
+        [DisplayName("Value"), System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Value
+        {
+            get
+            {
+                return this.valueField;
+            }
+            set
+            {
+                this.valueField = value;
+            }
+        }
+
+        [Browsable(false)]
+        [DisplayName("ReadOnly"), System.Xml.Serialization.XmlAttributeAttribute()]
+        [DefaultValue(true)]
+        public bool ReadOnly
+        {
+            get
+            {
+                return this.readOnlyField;
+            }
+            set
+            {
+                this.readOnlyField = value;
+            }
+        }
+
+
+        public override string ToString()
+        {
+            return this.Value.ToString();
+        }
+    }
+}
