@@ -32,6 +32,9 @@ namespace LANNOLOR.Solutions.Generic
                         System.Reflection.FieldInfo fld = attr.GetType().
                               GetField("isReadOnly",
                               System.Reflection.BindingFlags.NonPublic |
+                              System.Reflection.BindingFlags.Instance) ??
+                              attr.GetType().GetField("<IsReadOnly>k__BackingField",
+                              System.Reflection.BindingFlags.NonPublic |
                               System.Reflection.BindingFlags.Instance);
                         // Writing the private field changes the attribute object that
                         // TypeDescriptor returned rather than a fresh one, so the change holds for
@@ -124,6 +127,13 @@ namespace LANNOLOR.Solutions.Generic
         [Browsable(false)]
         public PropertyDescriptorCollection CustomProperties { get { return _customProperties; } set { } }
 
+        #region ISelectable implementation, explicit so that it adds no row to the grid
+        string ISelectable.Name { get { return GetClassName(); } }
+        bool ISelectable.Selected { get; set; }
+        void ISelectable.Select() { ((ISelectable)this).Selected = true; }
+        void ISelectable.Unselect() { ((ISelectable)this).Selected = false; }
+        #endregion
+
         [Browsable(false)]
         public System.Resources.ResourceManager ResourceManager
         {
@@ -167,7 +177,8 @@ namespace LANNOLOR.Solutions.Generic
 
                 // This runs for every non-null property, so each one must carry a
                 // ReadOnlyAttribute or this line throws.
-                FieldInfo readOnlyFld = ro.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                FieldInfo readOnlyFld = ro.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    ?? ro.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 foreach (PropertyInfo pi in v.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
                 {
                     // Property names on the wrapped value are matched case-insensitively, so

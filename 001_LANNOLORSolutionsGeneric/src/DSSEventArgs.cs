@@ -5,6 +5,10 @@ namespace LANNOLOR.Solutions.Generic
 {
     #region Event argument classes
 
+    public delegate void NameEventHandler(object sender, NameEventArgs e);
+    public delegate void NameCancelEventHandler(object sender, CancelNameEventArgs e);
+    public delegate void CancelControlEventHandler(object sender, CancelControlEventArgs e);
+
     public class NameEventArgs : EventArgs
     {
         private string _name;

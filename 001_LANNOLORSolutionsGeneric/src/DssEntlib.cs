@@ -256,7 +256,7 @@ namespace LANNOLOR.Solutions.Generic
             return HandleException(ex, "Global Exception Policy");
         }
 
-        public static bool HandleRecoverableException(Exception ex)
+        public static bool HandleRecoverableException(this Exception ex)
         {
             return HandleException(ex, "Recoverable Exception Policy");
         }

@@ -54,6 +54,11 @@ namespace LANNOLOR.Solutions.Generic
     }
 
     /// <summary>
+    /// Receives the result of an asynchronous call.
+    /// </summary>
+    public delegate void Callback<T>(T result);
+
+    /// <summary>
     /// An interface for items that can provide information about itself.
     /// </summary>
     public interface IInformative
@@ -104,7 +109,7 @@ namespace LANNOLOR.Solutions.Generic
     /// <summary>
     /// An interface for a control.
     /// </summary>
-    public interface IControl
+    public interface IDssControl
     {
         /// <summary>
         /// Container

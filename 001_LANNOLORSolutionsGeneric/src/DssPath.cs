@@ -383,7 +383,7 @@ namespace LANNOLOR.Solutions.Generic
         /// </returns>
         public static bool IsPathValid(string path)
         {
-            if (String.IsNullOrEmpty(path)) return false;
+            if (string.IsNullOrEmpty(path)) return false;
             // special case check
             if (IsRoot(path)) return true;
 

@@ -264,7 +264,7 @@ namespace LANNOLOR.Solutions.Generic
                     case "System.Double[]":
                         {
                             double[] dblValues = null;
-                            if (!String.IsNullOrEmpty(textValue))
+                            if (!string.IsNullOrEmpty(textValue))
                             {
                                 string[] values = textValue.Split(",".ToCharArray());
                                 if ((null == values) || (values.Length <= 0))
@@ -292,7 +292,7 @@ namespace LANNOLOR.Solutions.Generic
                     case "System.Drawing.Bitmap":
                         {
                             Bitmap bitmap = null;
-                            if (!String.IsNullOrEmpty(textValue))
+                            if (!string.IsNullOrEmpty(textValue))
                             {
                                 byte[] bytes = Convert.FromBase64String(textValue);
                                 using (MemoryStream ms = new MemoryStream(bytes))
@@ -483,7 +483,7 @@ namespace LANNOLOR.Solutions.Generic
             }
             else if (obj is double[])
             {
-                string str = String.Empty;
+                string str = string.Empty;
                 if (null != obj)
                 {
                     double[] array = obj as double[];

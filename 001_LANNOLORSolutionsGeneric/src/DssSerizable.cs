@@ -13,15 +13,6 @@ namespace LANNOLOR.Solutions.Generic
     //See http://msdn.microsoft.com/en-us/library/system.xml.serialization.xmlserializer.aspx for supported types.
     
     /// <summary>
-    /// Serialization format of the file.
-    /// </summary>
-    public enum SerializedFormat
-    {
-        Document,   //Can be read with text editor and can be edited by hand
-        Binary      //Not readable
-    }
-
-    /// <summary>
     /// A class for serializing and un-serializing object to and from XML (and binary).
     /// </summary>
     public static class ObjectXMLSerializer<T> where T:class

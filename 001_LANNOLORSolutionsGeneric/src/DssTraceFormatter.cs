@@ -50,7 +50,7 @@ namespace LANNOLOR.Solutions.Generic
 
                 // Only the key "performance" with the value "yes" matters, and both are compared
                 // case-insensitively. Other keys are ignored.
-                if (String.Compare(key, "performance", true) == 0 && String.Compare(value, "yes", true) == 0) _logPerformance = true;
+                if (string.Compare(key, "performance", true) == 0 && string.Compare(value, "yes", true) == 0) _logPerformance = true;
             }
         }
 
@@ -59,7 +59,7 @@ namespace LANNOLOR.Solutions.Generic
             lock (_lock)
             {
                 // Time is read when the entry is formatted, not taken from the entry itself.
-                String message = String.Empty;
+                string message = string.Empty;
 
                 // First standard data...
                 message += "Time: " + System.DateTime.Now.ToString();

@@ -166,7 +166,7 @@ namespace LANNOLOR.Solutions.Generic
             {
                 // After the first lookup, the result is cached in a static field for the life of
                 // the process.
-                if (!String.IsNullOrEmpty(_webBinPath))
+                if (!string.IsNullOrEmpty(_webBinPath))
                 {
                     return _webBinPath;
                 }

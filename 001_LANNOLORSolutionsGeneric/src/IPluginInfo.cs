@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
-using LANNOLOR.Solutions.ImportExport;
-using LANNOLOR.Solutions.Time;
-using LANNOLOR.Solutions.DataAccess;
 
 namespace LANNOLOR.Solutions.Generic
 {

@@ -1,7 +1,5 @@
 using System;
-using LANNOLOR.Solutions.DataAccess;
 using System.Collections.Generic;
-using LANNOLOR.Solutions.Time;
 
 namespace LANNOLOR.Solutions.Generic
 {

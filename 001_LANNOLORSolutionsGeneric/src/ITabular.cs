@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LANNOLOR.Solutions.DataAccess;
 
 namespace LANNOLOR.Solutions.Generic
 {

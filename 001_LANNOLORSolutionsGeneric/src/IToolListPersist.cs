@@ -1,4 +1,3 @@
-using LANNOLOR.Solutions.DataAccess;
 
 namespace LANNOLOR.Solutions.Generic
 {

@@ -154,7 +154,7 @@ namespace LANNOLOR.Solutions.Generic
                 // written even when reading fails.
                 var stringBulider = new StringBuilder();
 
-                var assemblyPluginInfoDictionary = new Dictionary<String, IAssemblyPluginInfo>();
+                var assemblyPluginInfoDictionary = new Dictionary<string, IAssemblyPluginInfo>();
                 try
                 {
                     try

@@ -14,21 +14,21 @@ namespace LANNOLOR.Solutions.Generic
         /// Hosts register one delegate per dialog kind, and every entry point below only forwards
         /// to it.
         /// </summary>
-        public delegate DialogResult ShowConfirmationDelegateType(String Message, String Caption);
+        public delegate DialogResult ShowConfirmationDelegateType(string Message, string Caption);
 
         public delegate int ShowCustomMessageDelegateType(string ErrorMessage, string Title, string[] options);
 
         public delegate void ShowExceptionDelegateType(string message, Exception exception);
 
-        public delegate void ShowInformationDelegateType(String Message, String Caption);
+        public delegate void ShowInformationDelegateType(string Message, string Caption);
 
-        public delegate DialogResult ShowOverloadedConfirmationDelegateType(String Message, String Caption, int defaultButton);
+        public delegate DialogResult ShowOverloadedConfirmationDelegateType(string Message, string Caption, int defaultButton);
 
-        public delegate void ShowSystemErrorDelegateType(String ErrorMessage, String StackTrace);
+        public delegate void ShowSystemErrorDelegateType(string ErrorMessage, string StackTrace);
 
-        public delegate DialogResult ShowUserInputErrorDelegateType(String Message, String Caption);
+        public delegate DialogResult ShowUserInputErrorDelegateType(string Message, string Caption);
 
-        public delegate DialogResult ShowWarningDelegateType(String Message, String Caption);
+        public delegate DialogResult ShowWarningDelegateType(string Message, string Caption);
 
         #endregion
 

@@ -14,14 +14,14 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// Message to user
         /// </summary>
-        private String _message = String.Empty;
+        private string _message = string.Empty;
 
         /// <summary>
         /// Constructor
         /// </summary>
         /// <param name="progress">The progress in percentage</param>
         /// <param name="message">The message to be displayed</param>
-        public ProgressChangedEventArgs(Int32 progress, String message)
+        public ProgressChangedEventArgs(Int32 progress, string message)
         {
             // Neither value is checked, so a percentage below 0 or above 100 passes through, and a
             // null message replaces the empty default.
@@ -43,7 +43,7 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// The message to be displayed
         /// </summary>
-        public String Message
+        public string Message
         {
             get { return _message; }
             set { _message = value; }

@@ -12,15 +12,15 @@ namespace LANNOLOR.Solutions.Generic
     public class PropertyGroupAttribute : Attribute
     {
         private Type _resourceManagerProvider;
-        private String _propertyGroup = String.Empty;
-        private String _propertyGroupKey = String.Empty;
-        private Boolean _isSorted = true;
+        private string _propertyGroup = string.Empty;
+        private string _propertyGroupKey = string.Empty;
+        private bool _isSorted = true;
 
         /// <summary>
         /// The key is resolved lazily: PropertyGroup looks it up on every read, using the reading
         /// thread's current UI culture.
         /// </summary>
-        public PropertyGroupAttribute(String propertyGroupKey, Type resourceManagerProvider)
+        public PropertyGroupAttribute(string propertyGroupKey, Type resourceManagerProvider)
         {
             try
             {
@@ -29,7 +29,7 @@ namespace LANNOLOR.Solutions.Generic
             }
             catch (Exception ex)
             {
-                String msg = ex.Message;
+                string msg = ex.Message;
                 _propertyGroup = propertyGroupKey;
             }
         }
@@ -44,7 +44,7 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// The display name
         /// </summary>
-        public String PropertyGroup
+        public string PropertyGroup
         {
             get { return LookupResource(_resourceManagerProvider, _propertyGroupKey); }
         }
@@ -52,12 +52,12 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// The standardized key to the managers in the DssPropertyGroups file
         /// </summary>
-        public String PropertyGroupKey
+        public string PropertyGroupKey
         {
             get { return _propertyGroupKey; }
         }
 
-        public Boolean IsSorted
+        public bool IsSorted
         {
             get { return _isSorted; }
         }

@@ -2,6 +2,11 @@ using System;
 
 namespace LANNOLOR.Solutions.Generic
 {
+	/// <summary>
+	/// The handler signature for property value events.
+	/// </summary>
+	public delegate void PropertySpecEventHandler(object sender, PropertySpecEventArgs e);
+
 	public class PropertySpecEventArgs : EventArgs
 	{
 		#region Fields

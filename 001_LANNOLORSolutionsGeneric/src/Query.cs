@@ -23,7 +23,7 @@ namespace LANNOLOR.Solutions.Generic
         /// </summary>
         public Query()
         {
-            _displayQuery = String.Empty;
+            _displayQuery = string.Empty;
             _queryElements = new List<IQueryElement>();
             // Round-tripping through the current culture's string form drops fractions of a
             // second. Time then matches what Serialize writes and Deserialize reads back under the
@@ -37,7 +37,7 @@ namespace LANNOLOR.Solutions.Generic
         /// <param name="queryElements">Collection of query elements</param>
         public Query(IList<IQueryElement> queryElements)
         {
-            _displayQuery = String.Empty;
+            _displayQuery = string.Empty;
             // The list is kept, not copied. Later changes by the caller show up here, and
             // duplicates already in it are not removed.
             _queryElements = queryElements;
@@ -151,7 +151,7 @@ namespace LANNOLOR.Solutions.Generic
         /// </summary>
         /// <param name="queryElement">The queryelement to look for</param>
         /// <returns>True if element exists in the colleciton else false</returns>
-        public Boolean Contains(IQueryElement queryElement)
+        public bool Contains(IQueryElement queryElement)
         {
             if (_queryElements.Contains(queryElement))
             {
@@ -184,7 +184,7 @@ namespace LANNOLOR.Solutions.Generic
         /// <returns>String</returns>
         public override string ToString()
         {
-            String retvalue = String.Empty;
+            string retvalue = string.Empty;
 
             // Example: Name "A", Value 5 and operator Eq give "A:5,". Eq, Between, In and Like add
             // no operator symbol, and the trailing comma stays because Trim only strips

@@ -1172,11 +1172,11 @@ namespace LANNOLOR.Solutions.Generic
                             break;
                         case IPStatus.TimedOut:
                             status = false;
-                            errorMessage = string.Format(Resources.Generic.Connection_TimeOut, hostName);
+                            errorMessage = string.Format(Generic.Connection_TimeOut, hostName);
                             break;
                         default:
                             status = false;
-                            errorMessage = string.Format(Resources.Generic.Connection_Failed, hostName);
+                            errorMessage = string.Format(Generic.Connection_Failed, hostName);
                             break;
                     }
                 }
@@ -1185,7 +1185,7 @@ namespace LANNOLOR.Solutions.Generic
             {
                 string inner = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 status = false;
-                errorMessage = string.Format(Resources.Generic.Connection_Failed, hostName);
+                errorMessage = string.Format(Generic.Connection_Failed, hostName);
             }
             return status;
         }

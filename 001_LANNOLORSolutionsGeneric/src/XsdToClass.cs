@@ -899,8 +899,13 @@ namespace LANNOLOR.Solutions.Generic
             // isReadOnly field to match this instance's ReadOnly property. This lets the grid grey
             // out individual parameters rather than whole types. It depends on the field name
             // inside System.ComponentModel.
-            methodGetAttributes.Text = "public AttributeCollection GetAttributes() { AttributeCollection attributes = TypeDescriptor.GetAttributes(this, true); foreach (System.Attribute attribute in attributes) { if (attribute is ReadOnlyAttribute) { PropertyDescriptor property = this.GetProperties().Find(\"ReadOnly\", true); if (property != null) { bool isReadOnly = (bool)property.GetValue(this); FieldInfo isReadOnlyField = attribute.GetType().GetField(\"isReadOnly\", BindingFlags.NonPublic | BindingFlags.Instance); isReadOnlyField.SetValue(attribute, isReadOnly); } } } return attributes; }";
+            methodGetAttributes.Text = "public AttributeCollection GetAttributes() { AttributeCollection attributes = TypeDescriptor.GetAttributes(this, true); foreach (System.Attribute attribute in attributes) { if (attribute is ReadOnlyAttribute) { PropertyDescriptor property = this.GetProperties().Find(\"ReadOnly\", true); if (property != null) { bool isReadOnly = (bool)property.GetValue(this); FieldInfo isReadOnlyField = attribute.GetType().GetField(\"isReadOnly\", BindingFlags.NonPublic | BindingFlags.Instance) ?? attribute.GetType().GetField(\"<IsReadOnly>k__BackingField\", BindingFlags.NonPublic | BindingFlags.Instance); isReadOnlyField.SetValue(attribute, isReadOnly); } } } return attributes; }";
             customBaseTypeDescriptor.Members.Add(methodGetAttributes);
+
+            // ISelectable, explicit so that it adds no row to the grid
+            CodeSnippetTypeMember selectable = new CodeSnippetTypeMember();
+            selectable.Text = "string ISelectable.Name { get { return GetClassName(); } } bool ISelectable.Selected { get; set; } void ISelectable.Select() { ((ISelectable)this).Selected = true; } void ISelectable.Unselect() { ((ISelectable)this).Selected = false; }";
+            customBaseTypeDescriptor.Members.Add(selectable);
 
             // String GetClassName()   
             CodeSnippetTypeMember methodGetClassName = new CodeSnippetTypeMember();

@@ -1,4 +1,3 @@
-using LANNOLOR.Solutions.MessageBroker;
 using System;
 using System.Collections.Generic;
 

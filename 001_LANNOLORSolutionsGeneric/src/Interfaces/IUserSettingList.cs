@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LANNOLOR.Solutions.DataAccess;
 
 namespace LANNOLOR.Solutions.Generic.Interfaces
 {

@@ -1,0 +1,9 @@
+namespace LANNOLOR.Solutions.Generic
+{
+    /// <summary>
+    /// Marks an object that an export provider can export.
+    /// </summary>
+    public interface IExportable
+    {
+    }
+}
