@@ -750,7 +750,7 @@ namespace LANNOLOR.Solutions.Generic
             CompilerParameters compilerParameters = new CompilerParameters();
             compilerParameters.ReferencedAssemblies.Add("System.dll");
             compilerParameters.ReferencedAssemblies.Add("mscorlib.dll");
-            compilerParameters.ReferencedAssemblies.Add("system.xml.dll");
+            compilerParameters.ReferencedAssemblies.Add("System.Xml.dll");
             // The generated code refers to BaseTypeDescriptor, PropertyNameAttribute and other
             // types in this assembly, so its own location must be referenced.
             compilerParameters.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
