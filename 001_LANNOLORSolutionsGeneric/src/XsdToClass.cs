@@ -158,11 +158,8 @@ namespace LANNOLOR.Solutions.Generic
                             if (itemType.IsAssignableFrom(typeof(String)) || itemType.IsAssignableFrom(typeof(Float)) || itemType.IsAssignableFrom(typeof(Integer)) ||
                                 itemType.IsAssignableFrom(typeof(Boolean)) || itemType.IsAssignableFrom(typeof(Datetime)) || itemType.IsAssignableFrom(typeof(TimeSeries)) || itemType.IsAssignableFrom(typeof(Tabular)))
                             {
-                                // The item's DisplayName PropertyInfo is compared with the wanted
-                                // display name string. For basic-type items inside a list, this
-                                // comparison never succeeds, so no match is returned on this
-                                // branch.
-                                if (itemType.GetProperty("DisplayName") != null && itemType.GetProperty("DisplayName").Equals(propertyType.GetProperty("DisplayName").GetValue(property, null)))
+                                // The item's DisplayName is compared with the wanted display name.
+                                if (itemType.GetProperty("DisplayName") != null && itemType.GetProperty("DisplayName").GetValue(objValue[i], null).Equals(propertyType.GetProperty("DisplayName").GetValue(property, null)))
                                 {
                                     if (objInfo != null)
                                     {
