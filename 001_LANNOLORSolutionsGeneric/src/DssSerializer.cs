@@ -202,7 +202,7 @@ namespace LANNOLOR.Solutions.Generic
                             property.SetValue(_obj, dblValue);
                             break;
                         }
-                    case "System.Float":
+                    case "System.Single":
                         {
                             float fltValue;
                             if (float.TryParse(textValue, out fltValue))

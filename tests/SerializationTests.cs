@@ -1,0 +1,191 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.IO.IsolatedStorage;
+using System.Threading;
+using System.Xml;
+using LANNOLOR.Solutions.Generic;
+using Xunit;
+
+namespace LANNOLOR.Tests
+{
+    public class SerializationTests
+    {
+        public class Gauge
+        {
+            [DssElement] public string Name { get; set; }
+            [DssElement(false)] public string Note { get; set; }
+            [DssAttribute] public double Level { get; set; }
+            [DssAttribute] public float Scale { get; set; }
+            [DssAttribute] public decimal Price { get; set; }
+            [DssAttribute] public bool Active { get; set; }
+            [DssAttribute] public DateTime Read { get; set; }
+            [DssAttribute] public DayOfWeek Day { get; set; }
+            [DssAttribute] public int? Limit { get; set; }
+            [DssAttribute("Name")] public string Unit { get; set; }
+            [DssElement] public Font Font { get; set; }
+            [DssElement] public Color Known { get; set; }
+            [DssElement] public Color Custom { get; set; }
+        }
+
+        [Serializable]
+        public class Station
+        {
+            public string Name { get; set; }
+            public double Depth { get; set; }
+        }
+
+        static XmlElement NewElement()
+        {
+            var doc = new XmlDocument();
+            return (XmlElement)doc.AppendChild(doc.CreateElement("Gauge"));
+        }
+
+        [Fact]
+        public void DssSerializerRoundTripsPropertiesUnderDecimalCommaCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var gauge = new Gauge
+                {
+                    Name = "G1", Note = "skip", Level = 2.5, Scale = 2.25f, Price = 1.75m, Active = true,
+                    Read = new DateTime(2021, 3, 4, 10, 20, 30), Day = DayOfWeek.Friday, Limit = 7, Unit = "m",
+                    Font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point),
+                    Known = Color.Red, Custom = Color.FromArgb(128, 10, 20, 30)
+                };
+                var element = NewElement();
+                new DssSerializer(gauge).Serialize(element);
+
+                Assert.Equal("m", element["Name"].GetAttribute("Unit"));
+                Assert.Null(element["Note"]);
+                Assert.Equal("2.25", element.GetAttribute("Scale"));
+
+                var copy = new Gauge();
+                new DssSerializer(copy).Deserialize(element);
+
+                Assert.Equal("G1", copy.Name);
+                Assert.Null(copy.Note);
+                Assert.Equal(2.5, copy.Level);
+                Assert.Equal(2.25f, copy.Scale);
+                Assert.Equal(1.75m, copy.Price);
+                Assert.True(copy.Active);
+                Assert.Equal(gauge.Read, copy.Read);
+                Assert.Equal(DayOfWeek.Friday, copy.Day);
+                Assert.Equal(7, copy.Limit);
+                Assert.Equal("m", copy.Unit);
+                Assert.Equal(gauge.Font.Name, copy.Font.Name);
+                Assert.Equal(12f, copy.Font.Size);
+                Assert.Equal(FontStyle.Bold | FontStyle.Italic, copy.Font.Style);
+                Assert.Equal(Color.Red, copy.Known);
+                Assert.Equal(Color.FromArgb(128, 10, 20, 30).ToArgb(), copy.Custom.ToArgb());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void DssSerializerSkipsNullsAndAnAttachedElementThatIsMissing()
+        {
+            var element = NewElement();
+            new DssSerializer(new Gauge { Unit = "m" }).Serialize(element);
+
+            Assert.Null(element["Name"]);
+            Assert.False(element.HasAttribute("Unit"));
+        }
+
+        [Fact]
+        public void ObjectXmlSerializerSavesAndLoadsByPath()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var station = new Station { Name = "S1", Depth = 3.5 };
+                string xmlPath = Path.Combine(folder, "station.xml");
+                string binPath = Path.Combine(folder, "station.bin");
+                ObjectXMLSerializer<Station>.Save(station, xmlPath);
+                ObjectXMLSerializer<Station>.Save(station, binPath, SerializedFormat.Binary);
+
+                Assert.StartsWith("<?xml", File.ReadAllText(xmlPath));
+                Assert.Equal(3.5, ObjectXMLSerializer<Station>.Load(xmlPath).Depth);
+                Assert.Equal("S1", ObjectXMLSerializer<Station>.Load(binPath, SerializedFormat.Binary).Name);
+                Assert.ThrowsAny<Exception>(() => ObjectXMLSerializer<Station>.Load(binPath));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ObjectXmlSerializerSavesAndLoadsInIsolatedStorage()
+        {
+            using (var store = IsolatedStorageFile.GetUserStoreForAssembly())
+            {
+                string name = Guid.NewGuid() + ".xml";
+                try
+                {
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "Doc" }, name, store);
+                    Assert.Equal("Doc", ObjectXMLSerializer<Station>.Load(name, store).Name);
+
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "Bin" }, name, store, SerializedFormat.Binary);
+                    Assert.Equal("Bin", ObjectXMLSerializer<Station>.Load(name, store, SerializedFormat.Binary).Name);
+                }
+                finally
+                {
+                    store.DeleteFile(name);
+                }
+            }
+        }
+
+        [Fact]
+        public void SerializableDictionaryRoundTripsValuesAndArrays()
+        {
+            var dict = new SerializableDictionary();
+            dict.Add("name", "x");
+            dict.Add("count", 3);
+            dict.Add("bytes", new byte[] { 1, 2 });
+            dict.Add("list", new[] { 5, 7 });
+            dict.Add("after", 1.5);
+
+            var copy = SerializableDictionary.FromBytes(dict.GetBytes());
+
+            Assert.True(copy.Contains("name"));
+            Assert.False(copy.Contains("list..Count"));
+            Assert.Equal("x", copy["name"]);
+            Assert.Equal(3, copy["count"]);
+            Assert.Equal(new byte[] { 1, 2 }, copy["bytes"]);
+            Assert.Equal(new[] { 5, 7 }, copy["list"]);
+            Assert.Equal(1.5, copy["after"]);
+        }
+
+        [Fact]
+        public void SerializableDictionaryRoundTripsThroughAFile()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                var dict = new SerializableDictionary();
+                dict.Add("a", "long value that is overwritten");
+                dict.SerializeToFile(path);
+                dict = new SerializableDictionary();
+                dict.Add("b", 2);
+                dict.SerializeToFile(path);
+
+                var copy = SerializableDictionary.DeserializeFromFile(path);
+
+                Assert.False(copy.Contains("a"));
+                Assert.Equal(2, copy["b"]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
