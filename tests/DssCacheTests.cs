@@ -14,8 +14,7 @@ namespace LANNOLOR.Tests
         static readonly string _abandoned = Path.Combine(_cacheLocation, Guid.NewGuid().ToString());
 
         /// <summary>
-        /// Runs before the first test of the class, so before the cache is first used and looks
-        /// for abandoned caches. The marker names this machine and a process that is gone.
+        /// Runs before the cache is first made: an abandoned cache of a process that is gone.
         /// </summary>
         static DssCacheTests()
         {

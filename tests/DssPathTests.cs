@@ -1,3 +1,5 @@
+// The stand-ins implement events that DssPath never raises.
+#pragma warning disable CS0067
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,61 +38,56 @@ namespace LANNOLOR.Tests
             readonly Dictionary<string, T> _byPath = new Dictionary<string, T>();
             readonly Func<T> _make;
             public GroupedList(Func<T> make) { _make = make; }
+            static Exception No => new NotSupportedException();
 
-            public T CreateNew(string path)
-            {
-                T entity = _make();
-                entity.Name = DssPath.GetEntityName(path);
-                _byPath.Add(path, entity);
-                return entity;
-            }
+            public T CreateNew(string path) { T entity = _make(); entity.Name = DssPath.GetEntityName(path); _byPath.Add(path, entity); return entity; }
             public T Fetch(string descriptor) { T entity; _byPath.TryGetValue(descriptor, out entity); return entity; }
 
             public event EventHandler<CancelEventArgs<T>> Adding, Deleting, Updating;
             public event EventHandler<EventArgs<T>> Added, Deleted, Updated;
             public event EventHandler Querying, Queried;
-            public int Count => _byPath.Count;
-            public IQuery CurrentQuery => throw new NotSupportedException();
-            public T this[object id] => throw new NotSupportedException();
-            public T this[int index] => throw new NotSupportedException();
-            public Type EntityType => typeof(T);
-            public string EntityName => typeof(T).Name;
-            public void Add(T entity, bool skipValidation) => throw new NotSupportedException();
-            public void Add(IList<T> entityList, bool skipValidation) => throw new NotSupportedException();
-            public T Get(string path) => throw new NotSupportedException();
-            public T[] GetChildren(string groupPath) => throw new NotSupportedException();
-            public T[] FetchChildren(string groupPath) => throw new NotSupportedException();
-            public void Add(T entity) => throw new NotSupportedException();
-            public void Add(IList<T> entityList) => throw new NotSupportedException();
-            public bool Contains(T entity) => throw new NotSupportedException();
-            public bool Contains(object id) => throw new NotSupportedException();
-            public T CreateNew() => throw new NotSupportedException();
-            public void Delete(T entity) => throw new NotSupportedException();
-            public void Delete(T entity, bool deleteChildren) => throw new NotSupportedException();
-            public void Delete(object id) => throw new NotSupportedException();
-            public void Delete(object id, bool deleteChildren) => throw new NotSupportedException();
-            public void Delete(IList<T> entityList) => throw new NotSupportedException();
-            public void Delete(IList<T> entityList, bool deleteChildren) => throw new NotSupportedException();
-            public T Fetch(object id) => throw new NotSupportedException();
-            public IList<T> Fetch(IQuery query) => throw new NotSupportedException();
-            public IList<T> Fetch(IList<object> ids) => throw new NotSupportedException();
-            public IList<T> FetchAll() => throw new NotSupportedException();
-            public T Get(object id) => throw new NotSupportedException();
-            public IList<T> Get(IList<object> ids) => throw new NotSupportedException();
-            public IList<T> GetAll() => throw new NotSupportedException();
-            public bool IsCurrent(T entity, out bool deleted) => throw new NotSupportedException();
-            public IList<T> AreNotCurrent(IList<T> entities, out IList<T> deleted) => throw new NotSupportedException();
-            public void Query(IQuery query) => throw new NotSupportedException();
-            public void Update(T entity) => throw new NotSupportedException();
-            public void Update(IList<T> entityList) => throw new NotSupportedException();
-            public string GetEntityDescriptor(T entity) => throw new NotSupportedException();
-            public bool Exists(object id) => throw new NotSupportedException();
-            IEntity IEntityProvider.Fetch(object id) => throw new NotSupportedException();
-            IEntity IEntityProvider.Fetch(string descriptor) => throw new NotSupportedException();
-            IList IEntityProvider.Fetch(IQuery query) => throw new NotSupportedException();
-            IEntity IEntityProvider.CreateNew() => throw new NotSupportedException();
-            public string GetEntityDescriptor(IEntity entity) => throw new NotSupportedException();
-            public string GetEntityDescriptor(object id) => throw new NotSupportedException();
+            public int Count => throw No;
+            public IQuery CurrentQuery => throw No;
+            public T this[object id] => throw No;
+            public T this[int index] => throw No;
+            public Type EntityType => throw No;
+            public string EntityName => throw No;
+            public void Add(T entity, bool skipValidation) => throw No;
+            public void Add(IList<T> entityList, bool skipValidation) => throw No;
+            public T Get(string path) => throw No;
+            public T[] GetChildren(string groupPath) => throw No;
+            public T[] FetchChildren(string groupPath) => throw No;
+            public void Add(T entity) => throw No;
+            public void Add(IList<T> entityList) => throw No;
+            public bool Contains(T entity) => throw No;
+            public bool Contains(object id) => throw No;
+            public T CreateNew() => throw No;
+            public void Delete(T entity) => throw No;
+            public void Delete(T entity, bool deleteChildren) => throw No;
+            public void Delete(object id) => throw No;
+            public void Delete(object id, bool deleteChildren) => throw No;
+            public void Delete(IList<T> entityList) => throw No;
+            public void Delete(IList<T> entityList, bool deleteChildren) => throw No;
+            public T Fetch(object id) => throw No;
+            public IList<T> Fetch(IQuery query) => throw No;
+            public IList<T> Fetch(IList<object> ids) => throw No;
+            public IList<T> FetchAll() => throw No;
+            public T Get(object id) => throw No;
+            public IList<T> Get(IList<object> ids) => throw No;
+            public IList<T> GetAll() => throw No;
+            public bool IsCurrent(T entity, out bool deleted) => throw No;
+            public IList<T> AreNotCurrent(IList<T> entities, out IList<T> deleted) => throw No;
+            public void Query(IQuery query) => throw No;
+            public void Update(T entity) => throw No;
+            public void Update(IList<T> entityList) => throw No;
+            public string GetEntityDescriptor(T entity) => throw No;
+            public bool Exists(object id) => throw No;
+            IEntity IEntityProvider.Fetch(object id) => throw No;
+            IEntity IEntityProvider.Fetch(string descriptor) => throw No;
+            IList IEntityProvider.Fetch(IQuery query) => throw No;
+            IEntity IEntityProvider.CreateNew() => throw No;
+            public string GetEntityDescriptor(IEntity entity) => throw No;
+            public string GetEntityDescriptor(object id) => throw No;
         }
 
         public DssPathTests()

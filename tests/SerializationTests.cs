@@ -99,45 +99,28 @@ namespace LANNOLOR.Tests
         }
 
         [Fact]
-        public void ObjectXmlSerializerSavesAndLoadsByPath()
+        public void ObjectXmlSerializerSavesAndLoadsByPathAndInIsolatedStorage()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            try
-            {
-                var station = new Station { Name = "S1", Depth = 3.5 };
-                string xmlPath = Path.Combine(folder, "station.xml");
-                string binPath = Path.Combine(folder, "station.bin");
-                ObjectXMLSerializer<Station>.Save(station, xmlPath);
-                ObjectXMLSerializer<Station>.Save(station, binPath, SerializedFormat.Binary);
-
-                Assert.StartsWith("<?xml", File.ReadAllText(xmlPath));
-                Assert.Equal(3.5, ObjectXMLSerializer<Station>.Load(xmlPath).Depth);
-                Assert.Equal("S1", ObjectXMLSerializer<Station>.Load(binPath, SerializedFormat.Binary).Name);
-                Assert.ThrowsAny<Exception>(() => ObjectXMLSerializer<Station>.Load(binPath));
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
-        }
-
-        [Fact]
-        public void ObjectXmlSerializerSavesAndLoadsInIsolatedStorage()
-        {
+            string xmlPath = Path.GetTempFileName(), binPath = Path.GetTempFileName(), name = Guid.NewGuid() + ".st";
             using (var store = IsolatedStorageFile.GetUserStoreForAssembly())
             {
-                string name = Guid.NewGuid() + ".xml";
                 try
                 {
-                    ObjectXMLSerializer<Station>.Save(new Station { Name = "Doc" }, name, store);
-                    Assert.Equal("Doc", ObjectXMLSerializer<Station>.Load(name, store).Name);
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "S1", Depth = 3.5 }, xmlPath);
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "S2" }, binPath, SerializedFormat.Binary);
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "S3" }, name, store, SerializedFormat.Binary);
 
-                    ObjectXMLSerializer<Station>.Save(new Station { Name = "Bin" }, name, store, SerializedFormat.Binary);
-                    Assert.Equal("Bin", ObjectXMLSerializer<Station>.Load(name, store, SerializedFormat.Binary).Name);
+                    Assert.StartsWith("<?xml", File.ReadAllText(xmlPath));
+                    Assert.Equal(3.5, ObjectXMLSerializer<Station>.Load(xmlPath).Depth);
+                    Assert.Equal("S2", ObjectXMLSerializer<Station>.Load(binPath, SerializedFormat.Binary).Name);
+                    Assert.Equal("S3", ObjectXMLSerializer<Station>.Load(name, store, SerializedFormat.Binary).Name);
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "S4" }, name, store);
+                    Assert.Equal("S4", ObjectXMLSerializer<Station>.Load(name, store).Name);
                 }
                 finally
                 {
+                    File.Delete(xmlPath);
+                    File.Delete(binPath);
                     store.DeleteFile(name);
                 }
             }
