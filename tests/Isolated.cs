@@ -23,7 +23,7 @@ namespace LANNOLOR.Tests
             if (appSettings != null)
             {
                 setup.ConfigurationFile = Path.Combine(dir, "app.config");
-                File.WriteAllText(setup.ConfigurationFile, "<configuration><appSettings>" + appSettings + "</appSettings></configuration>");
+                File.WriteAllText(setup.ConfigurationFile, "<configuration><appSettings>" + appSettings.Replace("{dir}", dir) + "</appSettings></configuration>");
             }
             var domain = AppDomain.CreateDomain("isolated", null, setup);
             try
