@@ -228,9 +228,9 @@ namespace LANNOLOR.Solutions.Generic
             try
             {
                 string ValueString = _GetKeyValuePairValue(product, key);
-                if (ValueString != null)
+                if (ValueString != null && !int.TryParse(ValueString, out value))
                 {
-                    int.TryParse(ValueString, out value);
+                    value = defaultValue;
                 }
             }
             catch (Exception ex)
@@ -258,9 +258,9 @@ namespace LANNOLOR.Solutions.Generic
             try
             {
                 string valueString = _GetKeyValuePairValue(product, key);
-                if (valueString != null)
+                if (valueString != null && !bool.TryParse(valueString, out value))
                 {
-                    bool.TryParse(valueString, out value);
+                    value = defaultValue;
                 }
             }
             catch (Exception ex)
