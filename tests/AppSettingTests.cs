@@ -1,4 +1,6 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using LANNOLOR.Solutions.Generic;
@@ -62,6 +64,55 @@ namespace LANNOLOR.Tests
                 Assert.Equal(8f, DSSAppSetting.GetFontValue(product, "Font", "Courier New, 8pt").Size);
                 Assert.Equal(Color.Blue, DSSAppSetting.GetColorValue(product, "Color", "Blue"));
             }));
+        }
+
+        /// <summary>
+        /// "--app" comes from the command line, so a small program is built and started with it.
+        /// </summary>
+        [Fact]
+        public void AppArgumentOverridesTheCoreConfigAndNamesTheTrace()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "lannolor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "tmp"));
+            try
+            {
+                foreach (var dll in new[] { "LANNOLOR.Solutions.Generic.dll", "Microsoft.Practices.EnterpriseLibrary.dll" })
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(dir, dll));
+                var options = new CompilerParameters(new[] { "System.dll", "System.Drawing.dll", Path.Combine(dir, "LANNOLOR.Solutions.Generic.dll") },
+                    Path.Combine(dir, "Host.exe")) { GenerateExecutable = true };
+                var result = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options,
+                    "using LANNOLOR.Solutions.Generic; static class P { static void Main() {" +
+                    " System.Console.Write(DSSAppSetting.GetStringValue(DSSAppSetting.CoreConfig, \"A\", \"-\") + DSSAppSetting.GetStringValue(DSSAppSetting.CoreConfig, \"B\", \"-\")" +
+                    " + DSSAppSetting.GetStringValue(\"Other\", \"A\", \"-\"));" +
+                    " DssEntlib.HandleException(new System.Exception(\"boom\")); } }");
+                Assert.Empty(result.Errors);
+                Action<string, string> config = (name, settings) => File.WriteAllText(Path.Combine(dir, name + ".Config"),
+                    "<configuration><appSettings>" + settings + "</appSettings></configuration>");
+                config("LANNOLOR.Solutions.Core", "<add key='A' value='core' /><add key='B' value='core' />");
+                config("Other", "<add key='A' value='other' />");
+                config("Sample", "<add key='A' value='sample' />");
+
+                var start = new ProcessStartInfo("mono", "Host.exe --app Sample")
+                    { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+                start.EnvironmentVariables["TMPDIR"] = Path.Combine(dir, "tmp");
+                string output;
+                using (var process = Process.Start(start))
+                {
+                    output = process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
+                }
+
+                // Only the core product is overridden by the app's config.
+                Assert.Equal("samplecoreother", output);
+                // The trace is named after the app, and with debug logging off only the error is in it.
+                var trace = File.ReadAllText(Path.Combine(dir, "tmp", "DHIDSS", "Sample.trace"));
+                Assert.Contains("System.Exception: boom", trace);
+                Assert.DoesNotContain("Loading Product", trace);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -32,6 +32,7 @@ namespace LANNOLOR.Tests
                 "<Runtime><Plugins>" +
                 "<Plugin Name='LANNOLOR.Tests.AlphaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' />" +
                 "<Plugin Name='LANNOLOR.Tests.BetaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' InitializeData='b' />" +
+                "<Plugin Name='LANNOLOR.Tests.NoSuchPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' />" +
                 "<Plugin Name='LANNOLOR.Tests.GammaPlugin' Type='LANNOLOR.Solutions.Generic.IPlugin' Assembly='LANNOLOR.Tests.dll' />" +
                 "<Plugin Name='Missing.DeltaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='Missing.dll' />" +
                 "</Plugins></Runtime>");
@@ -57,14 +58,16 @@ namespace LANNOLOR.Tests
         }
 
         [Fact]
-        public void AMissingAssemblyIsReportedAndSkipped()
+        public void PluginsThatCannotBeLoadedAreSkipped()
         {
             Isolated.Run(() =>
             {
                 _UseRuntimeConfig();
-                Assert.Equal("AlphaPlugin,BetaPlugin", _Names(Plugin.GetAllPlugins<IDTO>()));
+                var plugins = Plugin.GetAllPlugins<IDTO>();
+                Assert.Equal("AlphaPlugin,BetaPlugin,NoSuchPlugin", _Names(plugins));
                 var error = Assert.Single(Plugin.ExceptionList);
                 Assert.Equal("Unable to load assembly - Missing.dll", error.Message);
+                Assert.Null(Plugin.CreateInstance<IDTO>(plugins[2]));
                 Assert.Equal(File.GetLastWriteTime(typeof(AlphaPlugin).Assembly.Location), Plugin.GetDateOfLastChange());
             });
         }
@@ -91,9 +94,9 @@ namespace LANNOLOR.Tests
                 var file = Path.Combine(Isolated.Dir, "dynamic.txt");
                 File.WriteAllText(file, "[role:Admin]\nLANNOLOR.Tests.AlphaPlugin\n\n[workspace:Admin]\nBetaPlugin\n[role:Guest]\nBetaPlugin\n");
                 Plugin.DynamicPluginExclude(Plugin.DynamicPluginDisableType.RoleBased, "admin", file);
-                Assert.Equal("BetaPlugin", _Names(Plugin.GetAllPlugins<IDTO>()));
+                Assert.Equal("BetaPlugin,NoSuchPlugin", _Names(Plugin.GetAllPlugins<IDTO>()));
                 Plugin.DynamicPluginExclude(Plugin.DynamicPluginDisableType.WorkspaceBased, "Admin", file);
-                Assert.Empty(Plugin.GetAllPlugins<IDTO>());
+                Assert.Equal("NoSuchPlugin", _Names(Plugin.GetAllPlugins<IDTO>()));
             });
         }
     }
