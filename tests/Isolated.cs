@@ -52,17 +52,12 @@ namespace LANNOLOR.Tests
         }
 
         /// <summary>
-        /// Initializes DssEntlib once for the domain, with the debug trace in Dir\trace.log.
+        /// Initializes DssEntlib for the domain, with debug logging on, into Dir/trace.log.
         /// </summary>
-        public static string InitializeLog(bool enableDebugLogging = true)
+        public static string InitializeLog()
         {
             var trace = Path.Combine(Dir, "trace.log");
-            DssEntlib.Initialize(new Dictionary<string, object>
-            {
-                { "EnableDebugLogging", enableDebugLogging },
-                { "DebugLogPath", trace },
-                { "PerformanceLogPath", Path.Combine(Dir, "performance.log") }
-            }, false);
+            DssEntlib.Initialize(new Dictionary<string, object> { { "EnableDebugLogging", true }, { "DebugLogPath", trace } }, false);
             return trace;
         }
 

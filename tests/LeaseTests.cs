@@ -56,13 +56,12 @@ namespace LANNOLOR.Tests
     }
 
     /// <summary>
-    /// The caller's application: a user logged in to a workspace, with workspace settings kept in
-    /// memory. Members a lease does not use return defaults.
+    /// The caller's application: a user in a workspace, with the workspace settings kept in a list.
+    /// Members a lease does not use return defaults.
     /// </summary>
     public class TestApplication : IApplication
     {
         public TestSettingList Settings = new TestSettingList();
-
         public string ActiveUser => "ann";
         public string ActiveWorkspace => "North";
         public IWorkspaceSettingList WorkspaceSettings => Settings;
@@ -85,26 +84,26 @@ namespace LANNOLOR.Tests
         public IUserSettingList UserSettings => null;
         public RunMode RunMode => RunMode.HasNoDatabase;
         public ILicenseProvider LicenseProvider => null;
-        public string GetConnectionInformationByName(string connectionName) => null;
-        public bool SetConnection(string connectionInfo) => false;
-        public bool SetConnection(Dictionary<string, string> connectionParams) => false;
-        public bool SetConnectionFromToken(string token) => false;
-        public bool TestOpenConnection(out string error) { error = null; return false; }
-        public void Login(string username, string password, string workspaceName) { }
-        public void LoginFromToken(string token) { }
+        public string GetConnectionInformationByName(string s) => null;
+        public bool SetConnection(string s) => false;
+        public bool SetConnection(Dictionary<string, string> d) => false;
+        public bool SetConnectionFromToken(string s) => false;
+        public bool TestOpenConnection(out string s) { s = null; return false; }
+        public void Login(string u, string p, string w) { }
+        public void LoginFromToken(string s) { }
         public void Logoff() { }
         public IList<string> GetAllWorkspaces() => null;
         public void ShutDown() { }
         public void StartUp() { }
-        public void RegisterEntityProvider(IEntityProvider provider) { }
+        public void RegisterEntityProvider(IEntityProvider p) { }
         public IEntityProvider GetEntityProvider<T>() where T : IEntity => null;
-        public IEntityProvider GetEntityProvider(Type entityType) => null;
-        public IEntityProvider GetEntityProvider(string entityTypeName) => null;
-        public void RaisePluginLoadFailedEvent(string message) { }
-        public bool IsWindowsAccountTrusted(string account) => false;
-        public void LogonSSO(string workspace) { }
-        public void LogonWithLease(string lease, string workspace) { }
-        public string ActiveConnectionResolved(string hostname) => null;
+        public IEntityProvider GetEntityProvider(Type t) => null;
+        public IEntityProvider GetEntityProvider(string s) => null;
+        public void RaisePluginLoadFailedEvent(string s) { }
+        public bool IsWindowsAccountTrusted(string s) => false;
+        public void LogonSSO(string s) { }
+        public void LogonWithLease(string l, string w) { }
+        public string ActiveConnectionResolved(string s) => null;
         public event EventHandler<NameEventArgs> WorkspaceActivated, UserLoggingIn, UserLoggedIn, UserLoggingOff, UserLoggedOff;
         public event EventHandler ApplicationStartUp, ApplicationShutDown, ComponentsLoading, ComponentsLoaded, ModulesLoading, ModulesLoaded, ToolsLoading, ToolsLoaded;
         public event EventHandler<LoadEventArgs> PluginLoadFailed;
@@ -114,22 +113,21 @@ namespace LANNOLOR.Tests
     public class TestSettingList : IWorkspaceSettingList
     {
         public List<IWorkspaceSetting> Items = new List<IWorkspaceSetting>();
-
         public IWorkspaceSetting CreateNew() => new TestSetting();
-        public void Add(IWorkspaceSetting entity) => Items.Add(entity);
+        public void Add(IWorkspaceSetting s) => Items.Add(s);
 
-        public string GetValue(string category, string key) => null;
+        public string GetValue(string c, string k) => null;
         public List<string> GetAllCategories() => null;
-        public IList<IWorkspaceSetting> GetWorkspaceSettings(string category) => null;
-        public void Update(IList<IWorkspaceSetting> entityList) { }
-        public void Update(IWorkspaceSetting entity) { }
-        public void Add(IList<IWorkspaceSetting> entityList) { }
-        public void Delete(IList<IWorkspaceSetting> entityList) { }
-        public void Delete(IWorkspaceSetting entity) { }
+        public IList<IWorkspaceSetting> GetWorkspaceSettings(string c) => null;
+        public void Update(IList<IWorkspaceSetting> l) { }
+        public void Update(IWorkspaceSetting s) { }
+        public void Add(IList<IWorkspaceSetting> l) { }
+        public void Delete(IList<IWorkspaceSetting> l) { }
+        public void Delete(IWorkspaceSetting s) { }
         public IList<IWorkspaceSetting> FetchAll() => null;
-        public IList<IWorkspaceSetting> GetActiveUserWorkspaceSettings(string category) => null;
+        public IList<IWorkspaceSetting> GetActiveUserWorkspaceSettings(string c) => null;
         public IWorkspaceSetting CreateNew(bool shared) => null;
-        public IWorkspaceSetting GetSetting(string category, string key) => null;
+        public IWorkspaceSetting GetSetting(string c, string k) => null;
         public event EventHandler<EventArgs<IWorkspaceSetting>> Added, Deleted, Updated;
     }
 
@@ -147,7 +145,7 @@ namespace LANNOLOR.Tests
         public bool UseChangeLog { get; set; }
         public void BeginVersionUpdate() { }
         public void EndVersionUpdate() { }
-        public void SetModified(bool modified) { }
+        public void SetModified(bool m) { }
         public object Clone() => MemberwiseClone();
         public event PropertyChangedEventHandler PropertyChanged;
         public event PropertyChangingEventHandler PropertyChanging;

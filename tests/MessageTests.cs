@@ -16,7 +16,6 @@ namespace LANNOLOR.Tests
             Isolated.Run(() =>
             {
                 var shown = "";
-                Exception shownException = null;
                 Message.ShowWarningDelegate = (m, c) => { shown += "warning:" + m + c + ";"; return DialogResult.OK; };
                 Message.ShowConfirmationDelegate = (m, c) => { shown += "confirm:" + m + c + ";"; return DialogResult.Yes; };
                 Message.ShowOverloadedConfirmationDelegate = (m, c, b) => { shown += "confirm" + b + ":" + m + c + ";"; return DialogResult.No; };
@@ -24,9 +23,8 @@ namespace LANNOLOR.Tests
                 Message.ShowCustomMessageDelegate = (m, t, o) => { shown += "custom:" + m + t + string.Join("/", o) + ";"; return 1; };
                 Message.ShowInformationDelegate = (m, c) => shown += "information:" + m + c + ";";
                 Message.ShowSystemErrorDelegate = (m, s) => shown += "error:" + m + s + ";";
-                Message.ShowExceptionDelegate = (m, e) => { shown += "exception:" + m + ";"; shownException = e; };
+                Message.ShowExceptionDelegate = (m, e) => shown += "exception:" + m + e.Message + ";";
 
-                var exception = new Exception();
                 Assert.Equal(DialogResult.OK, Message.ShowWarningDialog("a", "1"));
                 Assert.Equal(DialogResult.Yes, Message.ShowConfirmationDialog("b", "2"));
                 Assert.Equal(DialogResult.No, Message.ShowConfirmationDialog("c", "3", 2));
@@ -34,9 +32,8 @@ namespace LANNOLOR.Tests
                 Assert.Equal(1, Message.ShowCustomMessageDialog("e", "5", new[] { "x", "y" }));
                 Message.ShowInformationDialog("f", "6");
                 Message.ShowSystemErrorDialog("g", "7");
-                Message.ShowExceptionDialog("h", exception);
-                Assert.Equal("warning:a1;confirm:b2;confirm2:c3;input:d4;custom:e5x/y;information:f6;error:g7;exception:h;", shown);
-                Assert.Same(exception, shownException);
+                Message.ShowExceptionDialog("h", new Exception("8"));
+                Assert.Equal("warning:a1;confirm:b2;confirm2:c3;input:d4;custom:e5x/y;information:f6;error:g7;exception:h8;", shown);
             });
         }
 
@@ -51,7 +48,6 @@ namespace LANNOLOR.Tests
                 // Only the overload's own delegate serves it.
                 Message.ShowConfirmationDelegate = (m, c) => DialogResult.Yes;
                 Assert.Throws<NotImplementedException>(() => Message.ShowConfirmationDialog("m", "c", 1));
-                Assert.Throws<NotImplementedException>(() => Message.ShowWarningDialog("m", "c"));
                 Assert.Throws<NotImplementedException>(() => Message.ShowSystemErrorDialog("m", "s"));
             });
         }

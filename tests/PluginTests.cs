@@ -31,7 +31,7 @@ namespace LANNOLOR.Tests
             File.WriteAllText(Path.Combine(Isolated.Dir, "Host.runtime.config"),
                 "<Runtime><Plugins>" +
                 "<Plugin Name='LANNOLOR.Tests.AlphaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' />" +
-                "<Plugin Name='LANNOLOR.Tests.BetaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' InitializeData='b' />" +
+                "<Plugin Name='LANNOLOR.Tests.BetaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' />" +
                 "<Plugin Name='LANNOLOR.Tests.NoSuchPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='LANNOLOR.Tests.dll' />" +
                 "<Plugin Name='LANNOLOR.Tests.GammaPlugin' Type='LANNOLOR.Solutions.Generic.IPlugin' Assembly='LANNOLOR.Tests.dll' />" +
                 "<Plugin Name='Missing.DeltaPlugin' Type='LANNOLOR.Solutions.Generic.IDTO' Assembly='Missing.dll' />" +
