@@ -341,19 +341,16 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// Category
         /// </summary>
-        public string Category
+        protected override string GetLocalizedString(string value)
         {
-            get
+            // With no provider, or an empty key, the base category text is used.
+            if (_resourceManagerProvider != null && _resourceKey != string.Empty)
             {
-                // With no provider, or an empty key, the base category text is used.
-                if (_resourceManagerProvider != null && _resourceKey != string.Empty)
-                {
-                    return LookupResource(_resourceManagerProvider, _resourceKey);
-                }
-                else
-                {
-                    return base.Category;
-                }
+                return LookupResource(_resourceManagerProvider, _resourceKey);
+            }
+            else
+            {
+                return base.GetLocalizedString(value);
             }
         }
     }

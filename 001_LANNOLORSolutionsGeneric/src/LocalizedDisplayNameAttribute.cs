@@ -62,7 +62,7 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// Gets the display name of the current attribute.
         /// </summary>
-        public string DisplayName
+        public override string DisplayName
         {
             // This constructor passes nothing to the base, so the fallback base value is an empty
             // string.
