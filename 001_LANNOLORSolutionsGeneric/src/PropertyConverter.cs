@@ -480,10 +480,7 @@ else if (ttemp.Steps != null)
 {
 foreach (float item in ttemp.Steps)
 {
-// Float steps are compared by their integer part. A step of 2.7 becomes "2", so choosing "2"
-// stores 2.0.
-int temporary = (int)item;
-if (temporary.ToString() == value.ToString())
+if (item.ToString() == value.ToString())
 {
 temp.Value = Convert.ToSingle(value);
 }
@@ -605,8 +602,7 @@ else if (ttemp.Steps != null)
 {
 foreach (float item in ttemp.Steps)
 {
-int temporary = (int)item;
-if (temporary.ToString() == value.ToString())
+if (item.ToString() == value.ToString())
 {
 temp.Value = Convert.ToSingle(value);
 }
@@ -751,12 +747,9 @@ else if (ttemp.Steps != null)
 {
 foreach (float item in ttemp.Steps)
 {
-// Float steps are compared after truncation. A step of 2.5 shows "2", and only when Value equals
-// 2.
-int tempint = (int)item;
-if (tempint == ttemp.Value)
+if (item == ttemp.Value)
 {
-temp = tempint.ToString();
+temp = item.ToString();
 }
 }
 }
