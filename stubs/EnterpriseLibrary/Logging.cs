@@ -161,7 +161,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
 
     /// <summary>
     /// Appends formatted entries, between header and footer lines, to a file. Entries whose
-    /// severity the filter excludes are dropped. Rolling settings are kept but not acted on.
+    /// severity the filter excludes are dropped. The file is not rolled.
     /// </summary>
     internal sealed class RollingFlatFileTraceListener
     {
@@ -181,8 +181,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
         public string Header { get; set; }
         public string Footer { get; set; }
         public SourceLevels Filter { get; set; }
-        public RollInterval RollInterval { get; set; }
-        public RollFileExistsBehavior RollFileExistsBehavior { get; set; }
         public CustomFormatterData Formatter { get; set; }
 
         /// <summary>
@@ -367,9 +365,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Configuration
             _listener = listener;
         }
 
+        /// <summary>
+        /// Accepted; the stand-in does not roll files.
+        /// </summary>
         public RollingFileBuilder WhenRollFileExists(RollFileExistsBehavior behavior)
         {
-            _listener.RollFileExistsBehavior = behavior;
             return this;
         }
 
@@ -387,7 +387,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Configuration
 
         public RollingFileBuilder RollEvery(RollInterval interval)
         {
-            _listener.RollInterval = interval;
             return this;
         }
 
