@@ -8,6 +8,8 @@ namespace LANNOLOR.Tests
         [Fact]
         public void ListsItemsAndUnitsAndConvertsAValue()
         {
+            // Listed by description, whatever order the native table holds them in.
+            Assert.Equal(new[] { "Discharge", "Rainfall", "Temperature", "Time", "Volume", "Water Level" }, EUMWrapper.GetItemTypes().Values);
             Assert.Equal("Water Level", EUMWrapper.GetItemTypes()[100000]);
             int itemKey;
             Assert.True(EUMWrapper.GetItemTypeTag("Water Level", out itemKey));

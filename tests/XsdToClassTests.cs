@@ -90,6 +90,11 @@ namespace LANNOLOR.Tests
             Assert.Equal("TabularTypeEditor", TypeDescriptor.GetProperties(pump)["Table"].GetEditor(typeof(UITypeEditor)).GetType().Name);
             object group = XsdToClass.GetPropertyByPath(pump, "Group");
             Assert.Equal(new[] { "0 - 1 first", "1 - 2 second" }, TypeDescriptor.GetProperties(group).Cast<PropertyDescriptor>().Select(p => p.DisplayName));
+
+            // A list that the root holds: the paths both helpers write for it are read back.
+            Assert.Equal(new[] { "Steps[0].Level", "Steps[1].Level" }, XsdToClass.GetPathsAndParameters2("PumpModel", group, null).Keys);
+            foreach (string path in new[] { "Steps[0].Level", ".Steps[1].Level" })
+                Assert.Equal("." + path.TrimStart('.'), XsdToClass.GetPath(XsdToClass.GetPropertyByPath(group, path), group, null));
         }
 
         [Fact]

@@ -259,49 +259,37 @@ namespace LANNOLOR.Solutions.Generic
                 if (propName != string.Empty)
                 {
                     PropertyInfo propInfo;
+                    // The first non-empty segment is read from the object itself, an index
+                    // included, so "Steps[0].Level" reaches a list that the root holds.
                     if (result == null)
+                        result = objTemp;
+                    if (propName.Contains('[') && propName.EndsWith("]") && propName.LastIndexOf('[') < propName.LastIndexOf(']'))
                     {
-                        // The first non-empty segment is looked up as a plain property name, with
-                        // no index parsing.
-                        propInfo = objTemp.GetType().GetProperty(propName);
+                        // For "Steps[2]" the index is 2 and the property name is "Steps".
+                        // A non-numeric index makes Convert.ToInt32 throw FormatException.
+                        // An index out of range throws from the list indexer.
+                        string indexString = propName.Substring(propName.LastIndexOf('[') + 1, propName.LastIndexOf(']') - propName.LastIndexOf('[') - 1);
+                        int index = Convert.ToInt32(indexString);
+                        propName = propName.Substring(0, propName.LastIndexOf('['));
+                        propInfo = result.GetType().GetProperty(propName);
                         if (propInfo != null)
-                            result = propInfo.GetValue(objTemp, null);
+                            result = propInfo.GetValue(result, null);
                         else
                             throw new InvalidPathException(string.Format(Generic.PathNotFoundInObject, path, obj.GetType().ToString()));
+
+                        // When the named property is not an IList, the index is ignored
+                        // and the property value itself is kept.
+                        if (typeof(System.Collections.IList).IsAssignableFrom(result.GetType()))
+                            result = (result as System.Collections.IList)[index];
+
                     }
                     else
                     {
-                        if (result != null)
-                        {
-                            if (propName.Contains('[') && propName.EndsWith("]") && propName.LastIndexOf('[') < propName.LastIndexOf(']'))
-                            {
-                                // For "Steps[2]" the index is 2 and the property name is "Steps".
-                                // A non-numeric index makes Convert.ToInt32 throw FormatException.
-                                // An index out of range throws from the list indexer.
-                                string indexString = propName.Substring(propName.LastIndexOf('[') + 1, propName.LastIndexOf(']') - propName.LastIndexOf('[') - 1);
-                                int index = Convert.ToInt32(indexString);
-                                propName = propName.Substring(0, propName.LastIndexOf('['));
-                                propInfo = result.GetType().GetProperty(propName);
-                                if (propInfo != null)
-                                    result = propInfo.GetValue(result, null);
-                                else
-                                    throw new InvalidPathException(string.Format(Generic.PathNotFoundInObject, path, obj.GetType().ToString()));
-
-                                // When the named property is not an IList, the index is ignored
-                                // and the property value itself is kept.
-                                if (typeof(System.Collections.IList).IsAssignableFrom(result.GetType()))
-                                    result = (result as System.Collections.IList)[index];
-
-                            }
-                            else
-                            {
-                                propInfo = result.GetType().GetProperty(propName);
-                                if (propInfo != null)
-                                    result = propInfo.GetValue(result, null);
-                                else
-                                    throw new InvalidPathException(string.Format(Generic.PathNotFoundInObject, path, obj.GetType().ToString()));
-                            }
-                        }
+                        propInfo = result.GetType().GetProperty(propName);
+                        if (propInfo != null)
+                            result = propInfo.GetValue(result, null);
+                        else
+                            throw new InvalidPathException(string.Format(Generic.PathNotFoundInObject, path, obj.GetType().ToString()));
                     }
                 }
             }
@@ -754,7 +742,7 @@ namespace LANNOLOR.Solutions.Generic
             compilerParameters.ReferencedAssemblies.Add("System.Drawing.dll");
             // The UI assembly is expected to sit next to this assembly, because TabularTypeEditor
             // is referenced by name in the generated attributes.
-            compilerParameters.ReferencedAssemblies.Add(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\LANNOLOR.Solutions.Generic.UI.dll");
+            compilerParameters.ReferencedAssemblies.Add(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "LANNOLOR.Solutions.Generic.UI.dll"));
             // The generated PropertyName attributes use typeof(resourceManagerType), so its
             // assembly must be referenced and imported.
             compilerParameters.ReferencedAssemblies.Add(resourceManagerType.Assembly.Location);
