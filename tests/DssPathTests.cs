@@ -143,8 +143,8 @@ namespace LANNOLOR.Tests
         {
             var generic = new ResourceManager("LANNOLOR.Solutions.Generic.Generic", typeof(DssPath).Assembly);
 
-            Assert.Equal(generic.GetString("Path_Empty"), Assert.Throws<ArgumentException>(() => DssPath.Combine("/abc", "")).Message);
-            Assert.Equal(generic.GetString("Path_Combine"), Assert.Throws<ArgumentException>(() => DssPath.Combine("/abc", "/x")).Message);
+            Assert.Equal(string.Format(generic.GetString("Path_Empty"), ""), Assert.Throws<ArgumentException>(() => DssPath.Combine("/abc", "")).Message);
+            Assert.Equal(string.Format(generic.GetString("Path_Combine"), "/x"), Assert.Throws<ArgumentException>(() => DssPath.Combine("/abc", "/x")).Message);
             Assert.Throws<DSSInputErrorException>(() => DssPath.Combine("abc", "x"));
             Assert.Throws<ArgumentException>(() => DssPath.GetRelativePath("/abc", "/xyz"));
             Assert.Throws<DSSInputErrorException>(() => DssPath.IsRoot(""));

@@ -41,6 +41,28 @@ namespace LANNOLOR.Tests
         }
 
         [Fact]
+        public void ATraceFileLastWrittenTheDayBeforeIsRolledAside()
+        {
+            Isolated.Run(() =>
+            {
+                var trace = Path.Combine(Isolated.Dir, "trace.log");
+                var yesterday = DateTime.Now.AddDays(-1);
+                var roll = Path.Combine(Isolated.Dir, "trace." + yesterday.ToString("yyyy-MM-dd") + ".log");
+                File.WriteAllText(trace, "yesterday");
+                File.SetLastWriteTime(trace, yesterday);
+                File.WriteAllText(roll, "older roll");
+                Isolated.InitializeLog();
+                DssEntlib.LogWrite("today");
+
+                // The roll file of that name is overwritten and a new file is started.
+                Assert.Equal("yesterday", File.ReadAllText(roll));
+                var text = File.ReadAllText(trace);
+                Assert.DoesNotContain("yesterday", text);
+                Assert.Contains("Message: today", text);
+            });
+        }
+
+        [Fact]
         public void PoliciesLogTheExceptionAndTellWhetherToRethrow()
         {
             Isolated.Run(() =>

@@ -121,6 +121,25 @@ namespace LANNOLOR.Tests
             Assert.Same(gauge.Choice.List, chosen.List);
         }
 
+        [Fact]
+        public void BaseSchemaConverterWorksOnTheObjectOfEachContext()
+        {
+            var first = new Context(Gauge.Make(), "Choice");
+            var gauge = Gauge.Make();
+            gauge.Choice.List = new KeyValuePairCollection();
+            gauge.Choice.List.Add(new KeyValuePair { Name = "0", Value = "Off" });
+            gauge.Choice.List.Add(new KeyValuePair { Name = "1", Value = "On" });
+            var second = new Context(gauge, "Choice");
+            // One converter serves the property on every object of the class.
+            TypeConverter converter = second.PropertyDescriptor.Converter;
+            Assert.Same(first.PropertyDescriptor.Converter, converter);
+            Assert.Equal(new[] { "Low", "High" }, Texts(converter, first));
+            Assert.Equal(new[] { "Off", "On" }, Texts(converter, second));
+            Assert.True(converter.CanConvertFrom(first, typeof(string)));
+            Assert.True(converter.CanConvertFrom(second, typeof(string)));
+            Assert.Equal(1, ((Integer)converter.ConvertFrom(second, CultureInfo.CurrentCulture, "On")).Value);
+        }
+
         public class Labelled
         {
             [PropertyName("SourceName", typeof(GenericTexts))]

@@ -131,6 +131,13 @@ namespace LANNOLOR.Tests
                     Assert.Same(value == 5f ? newRate : oldRate, rate.GetValue(pump));
                 }
                 Assert.Equal("Value cannot exceed 10", shown);
+
+                // Below MinEqual the parameter keeps its Value, put back in the Float's own type.
+                var below = new Float { DisplayName = "Rate", Value = 0.5f, ReadOnly = false, MinEqual = 1 };
+                var belowItem = new Item(below, rate, new Item(null, null, new Item(pump, null, null)));
+                Assert.True(XsdToClass.CheckValidation(sender, new PropertyValueChangedEventArgs(belowItem, oldRate)));
+                Assert.Equal(2.5f, below.Value);
+                Assert.Equal("Value can only be greater than equal to minequal 1", shown);
             }
             finally
             {

@@ -173,7 +173,7 @@ if (!EventLog.SourceExists(source))
 //There is a latency time to enable the source, it should be created
 //prior to executing the application that uses the source.
 EventLog.CreateEventSource(source, Generic.EventLogSource);
-Console.WriteLine(Generic.CreatedEventSource);
+Console.WriteLine(Generic.CreatedEventSource, source);
 Console.WriteLine(Generic.ExitingEventSource);
 // false tells the caller the source is new and has not been used yet.
 return false;

@@ -113,12 +113,12 @@ namespace LANNOLOR.Solutions.Generic
 
                 if (string.IsNullOrEmpty(path2))
                 {
-                    throw new ArgumentException(Generic.Path_Empty);
+                    throw new ArgumentException(string.Format(Generic.Path_Empty, path2));
                 }
 
                 if (path2.StartsWith("/", StringComparison.Ordinal))
                 {
-                    throw new ArgumentException(Generic.Path_Combine);
+                    throw new ArgumentException(string.Format(Generic.Path_Combine, path2));
                 }
 
                 // We don't break if the last character of the path is "/"

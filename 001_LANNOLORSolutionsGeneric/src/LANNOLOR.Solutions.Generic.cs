@@ -340,9 +340,7 @@ namespace LANNOLOR.Solutions.Generic
                 }
                 else
                 {
-                    // If GetPluginType threw, type is still null here and appears as an empty
-                    // string in the message.
-                    DssEntlib.LogWrite("Plugin.CreateInstance - " + pluginInfo.Name + " is not of " + type + " type.");
+                    DssEntlib.LogWrite("Plugin.CreateInstance - " + pluginInfo.Name + " is not of " + typeof(T) + " type.");
                     return default(T);
                 }
             }

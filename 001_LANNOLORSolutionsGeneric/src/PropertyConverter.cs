@@ -349,37 +349,25 @@ base.CanConvertFrom(
 context,
 sourceType);
 
-// Matches on the type name only, and looks up the edited object lazily, just once.
+// Matches on the type name only, and looks up the edited object of this context.
 if (context.PropertyDescriptor.PropertyType.Name == "Integer")
 {
-if (_original == null)
-{
 RetrieveOriginalProperty(context);
-}
 result = true;
 }
 else if (context.PropertyDescriptor.PropertyType.Name == "Float")
 {
-if (_original == null)
-{
 RetrieveOriginalProperty(context);
-}
 result = true;
 }
 else if (context.PropertyDescriptor.PropertyType.Name == "String")
 {
-if (_original == null)
-{
 RetrieveOriginalProperty(context);
-}
 result = true;
 }
 else if (context.PropertyDescriptor.PropertyType.Name == "Boolean")
 {
-if (_original == null)
-{
 RetrieveOriginalProperty(context);
-}
 result = true;
 }
 return result;
@@ -807,8 +795,8 @@ return base.ConvertTo(context, culture, value, destinationType);
 }
 
 /// <summary>
-/// The first lookup wins: later calls never replace _original, so a converter instance stays bound
-/// to the first property object it saw.
+/// Sets _original to the property object of the context's instance, because one converter
+/// instance serves that property on every object of the class.
 /// </summary>
 protected void RetrieveOriginalProperty(ITypeDescriptorContext context)
 {
@@ -830,10 +818,7 @@ new[] { s },
 context.Instance);
 }
 
-if (_original == null)
-{
 _original = property;
-}
 }
 
 /// <summary>

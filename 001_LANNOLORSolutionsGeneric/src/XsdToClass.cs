@@ -1817,10 +1817,9 @@ namespace LANNOLOR.Solutions.Generic
                 if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) < Convert.ToDouble(minXsdClassType))
                 {
                     Message.ShowUserInputErrorDialog("Value can only be greater than equal to minequal " + minXsdClassType, "MinEqual");
-                    // MinEqual and MaxEqual revert through the Value property using
-                    // Convert.ToInt32 of the old value. A non-integral old value throws
-                    // FormatException here.
-                    localValue.SetValue(e.ChangedItem.Value, Convert.ToInt32(e.OldValue.ToString()), null);
+                    // MinEqual and MaxEqual revert through the Value property, the old value
+                    // converted to that property's own type.
+                    localValue.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), localValue.PropertyType), null);
                 }
             }
 
@@ -1834,7 +1833,7 @@ namespace LANNOLOR.Solutions.Generic
                 if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) > Convert.ToDouble(maxXsdClassType))
                 {
                     Message.ShowUserInputErrorDialog("Value can only be less than equal to maxequal " + maxXsdClassType, "MaxEqual");
-                    localValue.SetValue(e.ChangedItem.Value, Convert.ToInt32(e.OldValue.ToString()), null);
+                    localValue.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), localValue.PropertyType), null);
                 }
             }
         }

@@ -1,7 +1,10 @@
 // Stand-in for Microsoft Enterprise Library (Logging, Logging.Configuration, Logging.Formatters,
 // Logging.TraceListeners), written from its callers in this tree (DssEntlib.cs,
 // DssTraceFormatter.cs); it is not the real library. Members that are extension methods in the
-// real library are instance members here.
+// real library are instance members here. A rolling file listener rolls when an entry is written
+// to a file last written in an earlier day (or hour, as RollEvery asks): the file is moved aside
+// as name.yyyy-MM-dd.ext (name.yyyy-MM-dd-HH.ext hourly) after that last write, replacing a roll
+// file of that name with Overwrite, and a new file is started.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -161,7 +164,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
 
     /// <summary>
     /// Appends formatted entries, between header and footer lines, to a file. Entries whose
-    /// severity the filter excludes are dropped. The file is not rolled.
+    /// severity the filter excludes are dropped. The file is rolled as the top comment says.
     /// </summary>
     internal sealed class RollingFlatFileTraceListener
     {
@@ -181,6 +184,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
         public string Header { get; set; }
         public string Footer { get; set; }
         public SourceLevels Filter { get; set; }
+        public RollInterval RollInterval { get; set; }
+        public RollFileExistsBehavior RollFileExistsBehavior { get; set; }
         public CustomFormatterData Formatter { get; set; }
 
         /// <summary>
@@ -205,6 +210,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
             {
                 var path = Path.GetFullPath(FileName);
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
+                _Roll(path);
                 using (var writer = new StreamWriter(path, true))
                 {
                     if (!string.IsNullOrEmpty(Header))
@@ -218,6 +224,31 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Moves the file aside when its last write was before the current day (or hour).
+        /// </summary>
+        private void _Roll(string path)
+        {
+            if (RollInterval == RollInterval.None || !File.Exists(path))
+            {
+                return;
+            }
+            var now = DateTime.Now;
+            var start = RollInterval == RollInterval.Day ? now.Date : now.Date.AddHours(now.Hour);
+            var last = File.GetLastWriteTime(path);
+            if (last >= start)
+            {
+                return;
+            }
+            var roll = Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + "."
+                + last.ToString(RollInterval == RollInterval.Day ? "yyyy-MM-dd" : "yyyy-MM-dd-HH") + Path.GetExtension(path));
+            if (RollFileExistsBehavior == RollFileExistsBehavior.Overwrite && File.Exists(roll))
+            {
+                File.Delete(roll);
+            }
+            File.Move(path, roll);
         }
     }
 }
@@ -365,11 +396,9 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Configuration
             _listener = listener;
         }
 
-        /// <summary>
-        /// Accepted; the stand-in does not roll files.
-        /// </summary>
         public RollingFileBuilder WhenRollFileExists(RollFileExistsBehavior behavior)
         {
+            _listener.RollFileExistsBehavior = behavior;
             return this;
         }
 
@@ -387,6 +416,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Configuration
 
         public RollingFileBuilder RollEvery(RollInterval interval)
         {
+            _listener.RollInterval = interval;
             return this;
         }
 
