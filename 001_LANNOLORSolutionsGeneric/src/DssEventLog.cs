@@ -174,7 +174,7 @@ if (!EventLog.SourceExists(source))
 //prior to executing the application that uses the source.
 EventLog.CreateEventSource(source, Generic.EventLogSource);
 Console.WriteLine(Generic.CreatedEventSource, source);
-Console.WriteLine(Generic.ExitingEventSource);
+Console.WriteLine(Generic.ExitingEventSource, source);
 // false tells the caller the source is new and has not been used yet.
 return false;
 }
