@@ -84,11 +84,11 @@ namespace LANNOLOR.Tests
             var part = _Generate("- account $Account", new Dictionary<string, object> { { "$Account", "42" } }, subSettings);
             Assert.Empty(part.Warnings);
 
-            var bindings = new Dictionary<string, object> { { "$Name", "Ann" }, { "$Details", part }, { "$Amount", 12.5 } };
-            var report = _Generate("Dear $Name,\n$Details\n$Amount $Sender", bindings, _Settings(_dir), "Bob", "Balance");
+            var bindings = new Dictionary<string, object> { { "$Name", "Ann" }, { "$Details", part }, { "$Amount", 12.5 }, { "$NameOfBank", "Bank" } };
+            var report = _Generate("Dear $Name,\n$Details\n$Amount $Sender $NameOfBank", bindings, _Settings(_dir), "Bob", "Balance");
             Assert.Equal("letter", report.Name);
             Assert.Equal(Path.Combine(_dir, "letter.txt"), report.Location);
-            Assert.Equal("Author: Bob" + Environment.NewLine + "Title: Balance" + Environment.NewLine + "Dear Ann,\n- account 42\n$Amount $Sender", File.ReadAllText(report.Location));
+            Assert.Equal("Author: Bob" + Environment.NewLine + "Title: Balance" + Environment.NewLine + "Dear Ann,\n- account 42\n$Amount $Sender Bank", File.ReadAllText(report.Location));
             Assert.Equal(new[] { "$Amount: provided content type is not supported", "$Sender: data is missing" }, report.Warnings);
 
             part.Delete();

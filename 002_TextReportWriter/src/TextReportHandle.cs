@@ -45,9 +45,10 @@ namespace TextReportWriter
     /// </summary>
     public void Delete()
     {
-        // Does nothing when the file is gone. A report saved read-only makes File.Delete throw.
+        // Does nothing when the file is gone. A report saved read-only is made writable first.
         if (File.Exists(Location))
         {
+            File.SetAttributes(Location, File.GetAttributes(Location) & ~FileAttributes.ReadOnly);
             File.Delete(Location);
         }
     }

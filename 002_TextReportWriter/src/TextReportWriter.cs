@@ -111,6 +111,7 @@ namespace TextReportWriter
       string templateString = UTF8Encoding.UTF8.GetString(template);
       string[] contentItems = GetContentItems(template);
       // A missing or null binding adds a warning and leaves the placeholder text in the output.
+      // A placeholder is replaced only where its name ends, so $Amount leaves $AmountDue alone.
       // Each Replace runs on the already-substituted text, so inserted text can itself be matched
       // by a later placeholder. A duplicated placeholder is replaced on its first pass, since
       // Replace swaps every occurrence.
@@ -123,12 +124,13 @@ namespace TextReportWriter
         }
         else if (contentBindings[ci] is string)
         {
-          templateString = templateString.Replace(ci, (string)contentBindings[ci]);
+          templateString = Regex.Replace(templateString, Regex.Escape(ci) + @"\b", m => (string)contentBindings[ci]);
         }
         else if (contentBindings[ci] is IReportHandle)
         {
           // The bound report is read back from disk at its Location, so its file must still exist.
-          templateString = templateString.Replace(ci, File.ReadAllText(((IReportHandle)contentBindings[ci]).Location));
+          string report = File.ReadAllText(((IReportHandle)contentBindings[ci]).Location);
+          templateString = Regex.Replace(templateString, Regex.Escape(ci) + @"\b", m => report);
         }
         else
         {
