@@ -147,6 +147,7 @@ namespace LANNOLOR.Tests
             Assert.Equal(string.Format(generic.GetString("Path_Combine"), "/x"), Assert.Throws<ArgumentException>(() => DssPath.Combine("/abc", "/x")).Message);
             Assert.Throws<DSSInputErrorException>(() => DssPath.Combine("abc", "x"));
             Assert.Throws<ArgumentException>(() => DssPath.GetRelativePath("/abc", "/xyz"));
+            Assert.Throws<ArgumentException>(() => DssPath.GetRelativePath("/ab", "/abc/x"));
             Assert.Throws<DSSInputErrorException>(() => DssPath.IsRoot(""));
             Assert.Throws<DSSInputErrorException>(() => DssPath.GetEntityName("abc"));
             Assert.Throws<DSSInputErrorException>(() => DssPath.Equals("/abc", "abc"));

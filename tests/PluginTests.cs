@@ -50,10 +50,18 @@ namespace LANNOLOR.Tests
         {
             Isolated.Run(() =>
             {
+                // Nothing is found before the file is there, and its plugins once it is.
+                Isolated.InitializeLog();
+                Plugin.RuntimeConfig = Path.Combine(Isolated.Dir, "Host");
+                Assert.Empty(Plugin.CreateAllInstances<IDTO>());
                 _UseRuntimeConfig();
                 var instances = Plugin.CreateAllInstances<IDTO>();
                 Assert.Equal(new[] { typeof(AlphaPlugin), typeof(BetaPlugin) }, instances.Select(i => i.GetType()));
                 Assert.Equal("GammaPlugin", _Names(Plugin.GetAllPlugins<IPlugin>()));
+                // Two threads asking for plugins of different types at once get their own.
+                System.Threading.Tasks.Parallel.Invoke(
+                    () => { for (int i = 0; i < 100; i++) Assert.Equal("AlphaPlugin,BetaPlugin,NoSuchPlugin", _Names(Plugin.GetAllPlugins<IDTO>())); },
+                    () => { for (int i = 0; i < 100; i++) Assert.Equal("GammaPlugin", _Names(Plugin.GetAllPlugins<IPlugin>())); });
             });
         }
 

@@ -106,6 +106,8 @@ namespace LANNOLOR.Tests
             var gauge = Gauge.Make();
             var steps = new Context(gauge, "Level");
             TypeConverter converter = steps.PropertyDescriptor.Converter;
+            var unnamed = new KeyValuePair { Name = "3" };
+            Assert.Equal(string.Empty, TypeDescriptor.GetConverter(unnamed).ConvertToString(unnamed));
             Assert.Equal(new[] { 1.5f.ToString(), 2.5f.ToString(), 3.5f.ToString() }, Texts(converter, steps));
             Assert.Equal(2.5f.ToString(), converter.ConvertToString(steps, gauge.Level));
             Assert.Equal(3.5f, ((Float)converter.ConvertFrom(steps, CultureInfo.CurrentCulture, 3.5f.ToString())).Value);

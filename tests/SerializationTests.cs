@@ -23,6 +23,8 @@ namespace LANNOLOR.Tests
             [DssAttribute] public DateTime Read { get; set; }
             [DssAttribute] public DayOfWeek Day { get; set; }
             [DssAttribute] public int? Limit { get; set; }
+            [DssAttribute] public double? Depth { get; set; }
+            [DssElement] public string[] Tags { get; set; }
             [DssAttribute("Name")] public string Unit { get; set; }
             [DssElement] public Font Font { get; set; }
             [DssElement] public Color Known { get; set; }
@@ -53,7 +55,8 @@ namespace LANNOLOR.Tests
                 {
                     Name = "G1", Note = "skip", Level = 2.5, Scale = 2.25f, Price = 1.75m, Active = true,
                     Read = new DateTime(2021, 3, 4, 10, 20, 30), Day = DayOfWeek.Friday, Limit = 7, Unit = "m",
-                    Font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point),
+                    Depth = 0.5, Tags = new[] { "a", "b" },
+                    Font = new Font(FontFamily.GenericSansSerif, 12.5f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point),
                     Known = Color.Red, Custom = Color.FromArgb(128, 10, 20, 30)
                 };
                 var element = NewElement();
@@ -75,12 +78,19 @@ namespace LANNOLOR.Tests
                 Assert.Equal(gauge.Read, copy.Read);
                 Assert.Equal(DayOfWeek.Friday, copy.Day);
                 Assert.Equal(7, copy.Limit);
+                Assert.Equal(0.5, copy.Depth);
+                Assert.Equal(new[] { "a", "b" }, copy.Tags);
                 Assert.Equal("m", copy.Unit);
                 Assert.Equal(gauge.Font.Name, copy.Font.Name);
-                Assert.Equal(12f, copy.Font.Size);
+                Assert.Equal(12.5f, copy.Font.Size);
                 Assert.Equal(FontStyle.Bold | FontStyle.Italic, copy.Font.Style);
                 Assert.Equal(Color.Red, copy.Known);
                 Assert.Equal(Color.FromArgb(128, 10, 20, 30).ToArgb(), copy.Custom.ToArgb());
+
+                // Where the current culture writes dates day first, the invariant date keeps its month.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+                new DssSerializer(copy).Deserialize(element);
+                Assert.Equal(gauge.Read, copy.Read);
             }
             finally
             {
@@ -109,6 +119,10 @@ namespace LANNOLOR.Tests
                     ObjectXMLSerializer<Station>.Save(new Station { Name = "S1", Depth = 3.5 }, xmlPath);
                     ObjectXMLSerializer<Station>.Save(new Station { Name = "S2" }, binPath, SerializedFormat.Binary);
                     ObjectXMLSerializer<Station>.Save(new Station { Name = "S3" }, name, store, SerializedFormat.Binary);
+                    long length = new FileInfo(binPath).Length;
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "A much longer station name" }, binPath, SerializedFormat.Binary);
+                    ObjectXMLSerializer<Station>.Save(new Station { Name = "S2" }, binPath, SerializedFormat.Binary);
+                    Assert.Equal(length, new FileInfo(binPath).Length);
 
                     Assert.StartsWith("<?xml", File.ReadAllText(xmlPath));
                     Assert.Equal(3.5, ObjectXMLSerializer<Station>.Load(xmlPath).Depth);
@@ -135,6 +149,9 @@ namespace LANNOLOR.Tests
             dict.Add("bytes", new byte[] { 1, 2 });
             dict.Add("list", new[] { 5, 7 });
             dict.Add("after", 1.5);
+            dict.Add("empty", new int[0]);
+            dict.Add("nulls", new string[] { null, "b" });
+            dict.Add("mixed", new object[] { 1, "a" });
 
             var copy = SerializableDictionary.FromBytes(dict.GetBytes());
 
@@ -145,6 +162,9 @@ namespace LANNOLOR.Tests
             Assert.Equal(new byte[] { 1, 2 }, copy["bytes"]);
             Assert.Equal(new[] { 5, 7 }, copy["list"]);
             Assert.Equal(1.5, copy["after"]);
+            Assert.Empty((Array)copy["empty"]);
+            Assert.Equal(new object[] { null, "b" }, copy["nulls"]);
+            Assert.Equal(new object[] { 1, "a" }, copy["mixed"]);
         }
 
         [Fact]

@@ -65,6 +65,7 @@ namespace LANNOLOR.Tests
             Assert.False(Utilities.IsValidGuidValue("x", out guid));
             Assert.True(Utilities.IsANumber("-12.5"));
             Assert.False(Utilities.IsANumber("abc"));
+            Assert.False(Utilities.IsANumber("abc1"));
         }
 
         [Fact]

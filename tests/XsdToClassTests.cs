@@ -95,6 +95,15 @@ namespace LANNOLOR.Tests
             Assert.Equal(new[] { "Steps[0].Level", "Steps[1].Level" }, XsdToClass.GetPathsAndParameters2("PumpModel", group, null).Keys);
             foreach (string path in new[] { "Steps[0].Level", ".Steps[1].Level" })
                 Assert.Equal("." + path.TrimStart('.'), XsdToClass.GetPath(XsdToClass.GetPropertyByPath(group, path), group, null));
+
+            // Text beyond ASCII is kept, and a class whose list is empty shows no rows.
+            int start = Xml.IndexOf("<Steps>"), end = Xml.IndexOf("</Steps>") + "</Steps>".Length;
+            object other = Load(Xml.Replace("\"P1\"", "\"Pümpe\"").Remove(start, end - start).Insert(start, "<Steps />"));
+            Assert.Equal("Pümpe", XsdToClass.GetPropertyValueByPath(other, "Name"));
+            object emptyGroup = XsdToClass.GetPropertyByPath(other, "Group");
+            Assert.Empty(TypeDescriptor.GetProperties(emptyGroup));
+            Assert.Equal("0 steps", emptyGroup.ToString());
+            Assert.Equal("0 Group", TypeDescriptor.GetConverter(emptyGroup).ConvertToString(emptyGroup));
         }
 
         [Fact]

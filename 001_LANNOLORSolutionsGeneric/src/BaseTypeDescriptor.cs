@@ -175,8 +175,8 @@ namespace LANNOLOR.Solutions.Generic
                 if (pna != null)
                     displayNameField = pna.GetType().GetField("_propertyNameKey", BindingFlags.NonPublic | BindingFlags.Instance);
 
-                // This runs for every non-null property, so each one must carry a
-                // ReadOnlyAttribute or this line throws.
+                // A property without its own ReadOnlyAttribute gets the framework's shared default,
+                // which is left as it is below.
                 FieldInfo readOnlyFld = ro.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     ?? ro.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 foreach (PropertyInfo pi in v.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
@@ -197,7 +197,8 @@ namespace LANNOLOR.Solutions.Generic
                         // The cast assumes a member named ReadOnly on the value is a bool; any
                         // other type throws here.
                         var isReadOnly = (bool)pi.GetValue(v, null);
-                        readOnlyFld.SetValue(ro, isReadOnly);
+                        if (ro != System.ComponentModel.ReadOnlyAttribute.Default)
+                            readOnlyFld.SetValue(ro, isReadOnly);
                     }
                 }
                 // When the value has no DisplayName member, the caption falls back to the

@@ -27,7 +27,7 @@ namespace LANNOLOR.Solutions.Generic
                     {
                         hasAppArgument = true;
                         int valueIndex = i + 1;
-                        if (valueIndex <= argumentArray.Length)
+                        if (valueIndex < argumentArray.Length)
                         {
                             appValue = argumentArray[i + 1];
                             break;

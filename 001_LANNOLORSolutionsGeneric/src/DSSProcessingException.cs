@@ -37,8 +37,18 @@ namespace LANNOLOR.Solutions.Generic
         protected DSSProcessingException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            _customMessage = info.GetString("CustomMessage");
         }
         #endregion
+
+        /// <summary>
+        /// Stores the custom message, which the serialization constructor reads back.
+        /// </summary>
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("CustomMessage", _customMessage);
+        }
 
         #region Public Properties
         /// <summary>

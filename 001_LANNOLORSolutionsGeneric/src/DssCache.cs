@@ -91,33 +91,44 @@ namespace LANNOLOR.Solutions.Generic
                     {
                         continue;
                     }
-                    var sourcePath = Path.Combine(cachePath + "\\", ".cachesource");
-                    if (File.Exists(sourcePath))
+                    // A folder whose info cannot be read is passed over; the others are still cleaned.
+                    try
                     {
-                        var info = File.ReadAllLines(sourcePath);
-                        var machineName = info[0];
-                        var pid = int.Parse(info[1]);
-                        var startTicks = long.Parse(info[2]);
-                        if (machineName == Environment.MachineName)
+                        var sourcePath = Path.Combine(cachePath + "\\", ".cachesource");
+                        if (File.Exists(sourcePath))
                         {
-                            Process p = null;
-                            try
+                            var info = File.ReadAllLines(sourcePath);
+                            var machineName = info[0];
+                            var pid = int.Parse(info[1]);
+                            var startTicks = long.Parse(info[2]);
+                            if (machineName == Environment.MachineName)
                             {
-                                p = Process.GetProcessById(pid);
-                            }
-                            catch
-                            { }
-                            try
-                            {
-                                if (p == null || p.HasExited || p.StartTime.Ticks != startTicks)
+                                Process p = null;
+                                try
                                 {
-                                    Directory.Delete(cachePath, true);
+                                    p = Process.GetProcessById(pid);
+                                }
+                                catch
+                                { }
+                                try
+                                {
+                                    if (p == null || p.HasExited || p.StartTime.Ticks != startTicks)
+                                    {
+                                        Directory.Delete(cachePath, true);
+                                    }
+                                }
+                                catch
+                                { }
+                                finally
+                                {
+                                    if (p != null)
+                                        p.Dispose();
                                 }
                             }
-                            catch
-                            { }
                         }
                     }
+                    catch
+                    { }
                 }
             }
             catch
@@ -218,6 +229,7 @@ namespace LANNOLOR.Solutions.Generic
                             Debug.WriteLine("DssCache: Flushing from Put");
                             System.Threading.Thread.CurrentThread.Priority = ThreadPriority.AboveNormal;
                             _FlushAll(true);
+                            System.Threading.Thread.CurrentThread.Priority = ThreadPriority.Normal;
                         });
                 }
             }
@@ -404,7 +416,8 @@ namespace LANNOLOR.Solutions.Generic
             {
                 //Max 2GB - but on 3G machines with 3GB switch the limit is 3GB!
                 var maximum32BitProcessMemory = (ulong)_maximum32BitProcessSize * 1048576;
-                availablePhysicalMemory = Math.Min(computerInfo.AvailablePhysicalMemory, maximum32BitProcessMemory - (ulong)_currentProcess.WorkingSet64);
+                _currentProcess.Refresh();
+                availablePhysicalMemory = Math.Min(computerInfo.AvailablePhysicalMemory, (double)maximum32BitProcessMemory - _currentProcess.WorkingSet64);
             }
             System.Diagnostics.Debug.WriteLine("DssCache.availablePhysicalMemory = " + availablePhysicalMemory);
             return availablePhysicalMemory / 1048576;

@@ -43,6 +43,7 @@ Environment.UserName +
 e.WriteEntry(
 informationmessage,
 EventLogEntryType.Information, 1, (Int16)0);
+e.Dispose();
 }
 else
 {
@@ -89,6 +90,7 @@ Environment.UserName +
 e.WriteEntry(
 warningmessage,
 EventLogEntryType.Warning, 2, (Int16)0);
+e.Dispose();
 
 }
 else
@@ -142,6 +144,7 @@ reinvokesteps +
 e.WriteEntry(
 errormessage,
 EventLogEntryType.Error, 3, (Int16)0);
+e.Dispose();
 
 }
 else
@@ -184,8 +187,9 @@ catch (SecurityException)
 {
 Message.ShowWarningDialog(string.Format(Generic.SecurityExceptionErrorMessage, "\n"),
 Generic.SecurityExceptionErrorCaption);
-// After the dialog, false is returned, the same result as for a newly created source.
-return false;
+// After the dialog, true is returned, so the caller writes the entry once and does not re-enter;
+// a write that fails shows its own dialog.
+return true;
 }
 }
 }

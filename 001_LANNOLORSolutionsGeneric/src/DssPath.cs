@@ -163,8 +163,8 @@ namespace LANNOLOR.Solutions.Generic
                     throw new DSSInputErrorException("Invalid path arguments");
                 }
 
-                // path2 must begin with path1 or result is unpredictable
-                if (!path2.StartsWith(path1))
+                // path2 must begin with path1, up to a separator or its end
+                if (!path2.StartsWith(path1) || (path2.Length > path1.Length && !path1.EndsWith("/") && path2[path1.Length] != '/'))
                 {
                     throw new ArgumentException();
                 }

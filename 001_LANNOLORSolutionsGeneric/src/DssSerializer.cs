@@ -88,6 +88,7 @@ namespace LANNOLOR.Solutions.Generic
                             string[] styles = style.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                             foreach (string s in styles)
                             {
+                                Font previous = font;
                                 switch (s.Trim())
                                 {
                                     case "Bold":
@@ -116,6 +117,8 @@ namespace LANNOLOR.Solutions.Generic
                                             break;
                                         }
                                 }
+                                if (previous != font)
+                                    previous.Dispose();
                             }
                             property.SetValue(_obj, font);
                             break;
@@ -235,9 +238,14 @@ namespace LANNOLOR.Solutions.Generic
                     case "System.DateTime":
                         {
                             DateTime dtmValue;
+                            // Serialize writes the invariant form; text in that form is read as
+                            // invariant even where the current culture reads it too.
+                            DateTime invariantValue;
+                            bool isInvariantText = DateTime.TryParse(textValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out invariantValue)
+                                && textValue == invariantValue.ToString(CultureInfo.InvariantCulture);
                             if (DateTime.TryParse(textValue, out dtmValue))
                             {
-                                if (textValue == dtmValue.ToString())
+                                if (textValue == dtmValue.ToString() && !isInvariantText)
                                     isConvertException = true;
                             }
                             if (isConvertException == false)
@@ -256,7 +264,7 @@ namespace LANNOLOR.Solutions.Generic
                         }
                     case "System.String[]":
                         {
-                            string[] strings = new string[1] { textValue };
+                            string[] strings = textValue.Split(',');
                             object obj = Convert.ChangeType(strings, property.PropertyType);
                             property.SetValue(_obj, obj);
                             break;
@@ -295,10 +303,9 @@ namespace LANNOLOR.Solutions.Generic
                             if (!string.IsNullOrEmpty(textValue))
                             {
                                 byte[] bytes = Convert.FromBase64String(textValue);
-                                using (MemoryStream ms = new MemoryStream(bytes))
-                                {
-                                    bitmap = new Bitmap(ms);
-                                }
+                                // The bitmap reads from its stream as long as it lives, so it stays open.
+                                MemoryStream ms = new MemoryStream(bytes);
+                                bitmap = new Bitmap(ms);
                             }
                             property.SetValue(_obj, bitmap);
                             break;
@@ -348,7 +355,7 @@ namespace LANNOLOR.Solutions.Generic
                                 TypeConverter converter = property.Converter;
                                 if (converter != null && converter.CanConvertFrom(typeof(string)))
                                 {
-                                    object value = converter.ConvertFrom(textValue);
+                                    object value = converter.ConvertFrom(null, CultureInfo.InvariantCulture, textValue);
                                     property.SetValue(_obj, value);
                                 }
                             }
@@ -460,6 +467,7 @@ namespace LANNOLOR.Solutions.Generic
             {
                 Font font = (Font)obj;
                 string fontString = font.ToString();
+                fontString = fontString.Replace("Size=" + font.Size + ",", "Size=" + font.Size.ToString(CultureInfo.InvariantCulture) + ",");
                 string xml = font.Style.ToString().Replace(",", "|");
                 xml = ", Style=" + xml;
                 fontString = fontString.Insert(fontString.Length - 1, xml);
@@ -480,6 +488,10 @@ namespace LANNOLOR.Solutions.Generic
             else if (obj is DateTime)
             {
                 return ((DateTime)obj).ToString(CultureInfo.InvariantCulture);
+            }
+            else if (obj is string[])
+            {
+                return string.Join(",", (string[])obj);
             }
             else if (obj is double[])
             {

@@ -221,6 +221,8 @@ namespace LANNOLOR.Solutions.Generic
         {
             using (FileStream fileStream = _CreateFileStream(isolatedStorageFolder, path))
             {
+                // The stream opens an existing file as it is, so it is cut before writing.
+                fileStream.SetLength(0);
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
                 binaryFormatter.Serialize(fileStream, serializableObject);
             }

@@ -42,7 +42,7 @@ namespace LANNOLOR.Solutions.Generic
 
         public override string ToString()
         {
-            return this.Value.ToString();
+            return this.Value ?? string.Empty;
         }
 
         string nameField;

@@ -34,6 +34,7 @@ namespace LANNOLOR.Solutions.Generic
         /// DynamicPluginExclude only ever appends to this list.
         /// </summary>
         private static string[] _dynamicExcludePlugins = null;
+        [ThreadStatic]
         private static List<IPluginInfo> _pluginInfoList = null;
 
         /// <summary>
@@ -163,11 +164,14 @@ namespace LANNOLOR.Solutions.Generic
 
                         if (_xmlDoc == null)
                         {
-                            _xmlDoc = new XmlDocument();
+                            // The document is kept only once it has loaded, so a later call reads
+                            // the file again after a failure.
+                            XmlDocument xmlDoc = new XmlDocument();
                             // With no resolver, external DTDs and entities referenced by the file
                             // are not fetched during Load.
-                            _xmlDoc.XmlResolver = null;
-                            _xmlDoc.Load(fileName);
+                            xmlDoc.XmlResolver = null;
+                            xmlDoc.Load(fileName);
+                            _xmlDoc = xmlDoc;
                         }
                         stringBulider.AppendLine(string.Format("Plugin.GetAssemblyInfoList - Get Assembly Info list from runtime.config {0}", fileName));
                         // Plugin elements are matched by exact, case-sensitive tag name at any
@@ -364,8 +368,8 @@ namespace LANNOLOR.Solutions.Generic
             {
                 _pluginInfoList = new List<IPluginInfo>();
             }
-            // _pluginInfoList is shared by all threads and is refilled on every call. Callers get
-            // a copy at the end of the method.
+            // _pluginInfoList is kept per thread and is refilled on every call. Callers get a copy
+            // at the end of the method.
             _pluginInfoList.Clear();
 
             using (var tracer = DssEntlib.StartTrace())

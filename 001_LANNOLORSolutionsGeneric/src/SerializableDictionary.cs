@@ -125,26 +125,39 @@ namespace LANNOLOR.Solutions.Generic
                             // array header here.
                             count = (int)kv.Value;
                             arrKey = kv.Key.Replace("..Count", string.Empty);
+                            // An empty array has no element to take a type from, so it comes back
+                            // as an empty object array.
+                            if (count == 0)
+                                _dict.Add(arrKey, new object[0]);
                         }
                         else if(arrKey!=null && kv.Key==string.Format("{0}..0", arrKey))
                         {
-                            // The element type comes from the runtime type of element 0. Example:
-                            // "a..0" read back as int gives an int[] of length count.
-                            arr = Array.CreateInstance(kv.Value.GetType(), count);
+                            // The element type comes from the runtime type of element 0, object when it
+                            // is null. Example: "a..0" read back as int gives an int[] of length count.
+                            arr = Array.CreateInstance(kv.Value == null ? typeof(object) : kv.Value.GetType(), count);
                             _dict.Add(arrKey, arr);
                             // index runs from 0 up to count. Elements are placed in the order they
                             // appear, not by the number in their key.
                             arr.SetValue(kv.Value, index++);
                         }
                         else if (arrKey != null && kv.Key.StartsWith(string.Format("{0}..", arrKey)))
+                        {
+                            // An element that the array's type cannot hold turns it into an object array.
+                            if (kv.Value != null && !arr.GetType().GetElementType().IsInstanceOfType(kv.Value))
+                            {
+                                Array objects = new object[count];
+                                Array.Copy(arr, objects, index);
+                                _dict[arrKey] = arr = objects;
+                            }
                             arr.SetValue(kv.Value, index++);
+                        }
                         else
                         {
                             _dict.Add(kv.Key, kv.Value);
                         }
                         // Once count elements have been placed, the array state is reset so later
                         // keys are treated as plain entries again. A zero count resets straight
-                        // after the header, so no entry is added for that key.
+                        // after the header.
                         if (arrKey != null && index == count)
                         {
                             count = -1;
@@ -195,9 +208,8 @@ namespace LANNOLOR.Solutions.Generic
         public static SerializableDictionary DeserializeFromFile(string filePath)
         {
             XmlSerializer ser = new XmlSerializer(typeof(SerializableDictionary));
-            // OpenOrCreate creates an empty file if none exists. Deserializing an empty stream
-            // throws.
-            using (FileStream stream = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            // The file is only read; a missing one throws.
+            using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             {
                 stream.Position = 0;
                 return (SerializableDictionary)ser.Deserialize(stream);

@@ -1011,7 +1011,7 @@ namespace LANNOLOR.Solutions.Generic
         /// <returns>True if the given string is a number otherwise false.</returns>
         public static bool IsANumber(string str)
         {
-            Regex isNumber = new Regex(@"((-|\+)?[0-9]+(\.[0-9]+)?)+");
+            Regex isNumber = new Regex(@"^((-|\+)?[0-9]+(\.[0-9]+)?)+$");
             return isNumber.IsMatch(str);
         }
 
@@ -1186,6 +1186,10 @@ namespace LANNOLOR.Solutions.Generic
                 string inner = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 status = false;
                 errorMessage = string.Format(Generic.Connection_Failed, hostName);
+            }
+            finally
+            {
+                pingSender.Dispose();
             }
             return status;
         }

@@ -86,9 +86,8 @@ namespace LANNOLOR.Solutions.Generic
                 // element must map to the first exported type. All the other generated types are
                 // passed as extra types so nested elements can be deserialized.
                 XmlSerializer serializer = new XmlSerializer(collectiontypes[0], collectiontypes.ToArray());
-                // ASCII encoding turns every character above 0x7F into '?', so parameter XML is
-                // expected to hold ASCII text only.
-                byte[] bytes = Encoding.ASCII.GetBytes(xml);
+                // UTF-8 keeps every character of the parameter XML.
+                byte[] bytes = Encoding.UTF8.GetBytes(xml);
                 using (MemoryStream inputStream = new MemoryStream(bytes))
                 {
                     inputStream.Position = 0;
@@ -249,7 +248,7 @@ namespace LANNOLOR.Solutions.Generic
                 throw new ArgumentNullException();
 
             object objTemp = obj;
-            object result = null;
+            object result = objTemp;
             // A leading dot yields an empty first segment, which the empty-name check skips.
             // ".Group.Rate" and "Group.Rate" resolve the same way.
             string[] pathArray = path.Split('.');
@@ -260,9 +259,10 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     PropertyInfo propInfo;
                     // The first non-empty segment is read from the object itself, an index
-                    // included, so "Steps[0].Level" reaches a list that the root holds.
+                    // included, so "Steps[0].Level" reaches a list that the root holds. A segment
+                    // after one that holds null is a path error.
                     if (result == null)
-                        result = objTemp;
+                        throw new InvalidPathException(string.Format(Generic.PathNotFoundInObject, path, obj.GetType().ToString()));
                     if (propName.Contains('[') && propName.EndsWith("]") && propName.LastIndexOf('[') < propName.LastIndexOf(']'))
                     {
                         // For "Steps[2]" the index is 2 and the property name is "Steps".
@@ -558,9 +558,8 @@ namespace LANNOLOR.Solutions.Generic
                                             if (itemPropertyValue != null)
                                             {
                                                 // Recursion depends on the item's property being a
-                                                // parameter or a list. The name test here looks at
-                                                // the outer list's type.
-                                                if (typeof(BaseTypeDescriptor).IsAssignableFrom(itemPropertyValue.GetType()) || typeof(System.Collections.IList).IsAssignableFrom(itemPropertyValue.GetType()) || propValue.GetType().BaseType.Name.Equals(propValue.GetType().Name + "TypeDescriptor"))
+                                                // parameter or a list.
+                                                if (typeof(BaseTypeDescriptor).IsAssignableFrom(itemPropertyValue.GetType()) || typeof(System.Collections.IList).IsAssignableFrom(itemPropertyValue.GetType()) || itemPropertyValue.GetType().BaseType.Name.Equals(itemPropertyValue.GetType().Name + "TypeDescriptor"))
                                                     MakeSimilarParameterObjects(oldObject, newObject, itemPropertyValue);
                                             }
                                         }
@@ -622,9 +621,8 @@ namespace LANNOLOR.Solutions.Generic
         public static bool IsBaseType(object obj)
         {
             Type type = obj.GetType();
-            // True only for generic-namespace types whose direct base type is BaseTypeDescriptor
-            // or one of its base types.
-            if (type.Namespace == "LANNOLOR.Solutions.Generic" && type.BaseType.IsAssignableFrom(typeof(BaseTypeDescriptor)))
+            // True only for generic-namespace types that derive from BaseTypeDescriptor.
+            if (type.Namespace == "LANNOLOR.Solutions.Generic" && typeof(BaseTypeDescriptor).IsAssignableFrom(type.BaseType))
                 return true;
             return false;
         }
@@ -957,7 +955,7 @@ namespace LANNOLOR.Solutions.Generic
             methodGetProperties1.Statements.Add(new CodeSnippetStatement("PropertyDescriptorCollection propertyDescriptors = new PropertyDescriptorCollection(null);"));
             // One item descriptor is created for each element of the single collection property.
             // For a collection with 3 items, the grid shows descriptors named "#0", "#1" and "#2".
-            methodGetProperties1.Statements.Add(new CodeSnippetStatement("for (int i = 0; i < (this as " + type.Name + ")." + propertyName + ".Count; i++)"));
+            methodGetProperties1.Statements.Add(new CodeSnippetStatement("for (int i = 0; (this as " + type.Name + ")." + propertyName + " != null && i < (this as " + type.Name + ")." + propertyName + ".Count; i++)"));
             methodGetProperties1.Statements.Add(new CodeSnippetStatement("{"));
             methodGetProperties1.Statements.Add(new CodeSnippetStatement(customPropertyDescriptor.Name + " pd = new " + customPropertyDescriptor.Name + "((this as " + type.Name + ")." + propertyName + ", i);"));
             methodGetProperties1.Statements.Add(new CodeSnippetStatement("propertyDescriptors.Add(pd);"));
@@ -976,7 +974,7 @@ namespace LANNOLOR.Solutions.Generic
             methodGetProperties2.Statements.Clear();
 
             methodGetProperties2.Statements.Add(new CodeSnippetStatement("PropertyDescriptorCollection propertyDescriptors = new PropertyDescriptorCollection(null);"));
-            methodGetProperties2.Statements.Add(new CodeSnippetStatement("for (int i = 0; i < (this as " + type.Name + ")." + propertyName + ".Count; i++)"));
+            methodGetProperties2.Statements.Add(new CodeSnippetStatement("for (int i = 0; (this as " + type.Name + ")." + propertyName + " != null && i < (this as " + type.Name + ")." + propertyName + ".Count; i++)"));
             methodGetProperties2.Statements.Add(new CodeSnippetStatement("{"));
             methodGetProperties2.Statements.Add(new CodeSnippetStatement(customPropertyDescriptor.Name + " pd = new " + customPropertyDescriptor.Name + "((this as " + type.Name + ")." + propertyName + ", i);"));
             methodGetProperties2.Statements.Add(new CodeSnippetStatement("propertyDescriptors.Add(pd);"));
@@ -1058,7 +1056,7 @@ namespace LANNOLOR.Solutions.Generic
             // Example: a type whose first collection holds 4 items shows as "4 " followed by the
             // looked-up text. A looked-up text that contains a double quote would break the
             // generated source.
-            statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("obj." + propertyNames[0] + ".Count.ToString() + \" " + resourceKey + "\"")));
+            statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("(obj." + propertyNames[0] + " == null ? 0 : obj." + propertyNames[0] + ".Count).ToString() + \" " + resourceKey + "\"")));
             statements.Add(new CodeSnippetStatement("\t\t}"));
             statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("base.ConvertTo(context,culture,value,destType)")));
             method.Statements.AddRange(statements);
@@ -1657,7 +1655,7 @@ namespace LANNOLOR.Solutions.Generic
                         // The generated body appends a char space and DisplayName to the count, so
                         // the class must have a DisplayName member. For 3 items and DisplayName
                         // "Steps", it returns "3 Steps".
-                        method.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression(myProperty.Name + ".Count.ToString() + ' ' + DisplayName")));
+                        method.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("(" + myProperty.Name + " == null ? 0 : " + myProperty.Name + ".Count).ToString() + ' ' + DisplayName")));
                         codeTypeDeclaration.Members.Add(method);
                     }
                     else
