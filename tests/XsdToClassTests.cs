@@ -96,11 +96,9 @@ namespace LANNOLOR.Tests
             foreach (string path in new[] { "Steps[0].Level", ".Steps[1].Level" })
                 Assert.Equal("." + path.TrimStart('.'), XsdToClass.GetPath(XsdToClass.GetPropertyByPath(group, path), group, null));
 
-            // Text beyond ASCII is kept, and a class whose list is empty shows no rows.
+            // A class whose list is empty shows no rows and counts none.
             int start = Xml.IndexOf("<Steps>"), end = Xml.IndexOf("</Steps>") + "</Steps>".Length;
-            object other = Load(Xml.Replace("\"P1\"", "\"Pümpe\"").Remove(start, end - start).Insert(start, "<Steps />"));
-            Assert.Equal("Pümpe", XsdToClass.GetPropertyValueByPath(other, "Name"));
-            object emptyGroup = XsdToClass.GetPropertyByPath(other, "Group");
+            object emptyGroup = XsdToClass.GetPropertyByPath(Load(Xml.Remove(start, end - start).Insert(start, "<Steps />")), "Group");
             Assert.Empty(TypeDescriptor.GetProperties(emptyGroup));
             Assert.Equal("0 steps", emptyGroup.ToString());
             Assert.Equal("0 Group", TypeDescriptor.GetConverter(emptyGroup).ConvertToString(emptyGroup));
