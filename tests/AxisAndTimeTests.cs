@@ -9,8 +9,8 @@ namespace LANNOLOR.Tests
         [Theory]
         [InlineData(3, 97, 5, true, 0, 100, 20)]
         [InlineData(0, 9, 3, true, 0, 15, 5)]
-        [InlineData(1, 9, 3, true, 0, 11.25, 3.75)]
-        [InlineData(1, 9, 3, false, 0, 10, 2.5)]
+        [InlineData(1, 11, 4, true, 0, 15, 3.75)]
+        [InlineData(1, 11, 4, false, 0, 12.5, 2.5)]
         public void NiceScaleRoundsTheBoundsToSteps(double min, double max, int count, bool fixedCount,
             double niceMin, double niceMax, double step)
         {
@@ -20,16 +20,16 @@ namespace LANNOLOR.Tests
         }
 
         [Theory]
-        [InlineData(1.2, 1)]
-        [InlineData(0.25, 0.2)]
-        [InlineData(340, 250)]
-        [InlineData(6000, 5000)]
-        [InlineData(8, 7.5)]
-        [InlineData(95, 100)]
-        public void NiceNumberPicksFromTheNiceSteps(double range, double nice)
+        [InlineData(1.2, 1, 2)]
+        [InlineData(0.25, 0.2, 0.25)]
+        [InlineData(340, 250, 500)]
+        [InlineData(6000, 5000, 7500)]
+        [InlineData(8, 7.5, 10)]
+        [InlineData(95, 100, 100)]
+        public void NiceNumberPicksFromTheNiceSteps(double range, double nice, double covering)
         {
             Assert.Equal(nice, NiceAxis.NiceNumber(range, true), 10);
-            Assert.Equal(nice, NiceAxis.NiceNumber(range, false), 10);
+            Assert.Equal(covering, NiceAxis.NiceNumber(range, false), 10);
         }
 
         [Fact]

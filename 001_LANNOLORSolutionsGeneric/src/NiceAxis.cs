@@ -33,7 +33,7 @@ namespace LANNOLOR.Solutions.Generic
                 else if (realCount > count)
                 {
                     // Widens the step in halves from 1.5 times until count steps from min reach
-                    // max. For 1..9 with count 3 it ends with step 3.75 and max 11.25.
+                    // max. For 1..11 with count 4 it ends with step 3.75 and max 15.
                     double m = 1.5;
                     while (true)
                     {
@@ -59,8 +59,9 @@ namespace LANNOLOR.Solutions.Generic
         /// </summary>
         public static double NiceNumber(double range, bool round)
         {
-            // f is the mantissa in [1, 10). For 340 it is 3.4, giving 2.5 * 100 = 250, so the
-            // result can be below the input.
+            // f is the mantissa in [1, 10). For 340 it is 3.4, giving 2.5 * 100 = 250 when
+            // rounding, so the result can be below the input; without rounding it gives the
+            // next nice number that covers the input, 500.
             double exponent = Math.Floor(Math.Log10(range));
             double f = range / Math.Pow(10, exponent);
             double nf;
@@ -93,23 +94,23 @@ namespace LANNOLOR.Solutions.Generic
             }
             else
             {
-                if (f < 1.5)
+                if (f <= 1)
                 {
                     nf = 1;
                 }
-                else if (f < 3)
+                else if (f <= 2)
                 {
                     nf = 2;
                 }
-                else if (f < 5)
+                else if (f <= 2.5)
                 {
                     nf = 2.5;
                 }
-                else if (f < 7)
+                else if (f <= 5)
                 {
                     nf = 5;
                 }
-                else if (f < 9)
+                else if (f <= 7.5)
                 {
                     nf = 7.5;
                 }

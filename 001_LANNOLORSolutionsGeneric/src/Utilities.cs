@@ -676,7 +676,8 @@ namespace LANNOLOR.Solutions.Generic
                         }
                     }
 
-                    strReturn = parsedStr.Substring(0, parsedStr.Length - 2);
+                    // The last piece took one character after it when it ends in an odd number of backslashes.
+                    strReturn = parsedStr.Substring(0, parsedStr.Length - (_BackSlashCounter(splitStr[splitStr.Length - 1]) % 2 != 0 ? 1 : 2));
                 }
                 #endregion
                 #region Check for Underscore
@@ -718,7 +719,7 @@ namespace LANNOLOR.Solutions.Generic
                             parsedStr += splitStr[i] + @"\_";
                         }
                     }
-                    strReturn = parsedStr.Substring(0, parsedStr.Length - 2);
+                    strReturn = parsedStr.Substring(0, parsedStr.Length - (_BackSlashCounter(splitStr[splitStr.Length - 1]) % 2 != 0 ? 1 : 2));
                 }
                 #endregion
                 #region Check for Star
@@ -924,7 +925,7 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     string[] splitStr = strReturn.Split("*".ToCharArray());
 
-                    for (int i = 0; i < splitStr.Length-1; i++)
+                    for (int i = 0; i < splitStr.Length-1 && !containsWildCard; i++)
                     {
                         string str = splitStr[i];
                         if (str.Contains(@"\"))
@@ -964,7 +965,7 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     string[] splitStr = strReturn.Split("?".ToCharArray());
 
-                    for (int i = 0; i < splitStr.Length-1; i++)
+                    for (int i = 0; i < splitStr.Length-1 && !containsWildCard; i++)
                     {
                         string str = splitStr[i];
                         if (str.Contains(@"\"))
