@@ -740,7 +740,7 @@ namespace LANNOLOR.Solutions.Generic
                             {
                                 string tmp1 = string.Empty;
                                 string tmp2 = string.Empty;
-                                if (count % 2 != 0)
+                                if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i].Remove((splitStr[i].Length) - 1) + @"*";
                                 }
@@ -782,7 +782,7 @@ namespace LANNOLOR.Solutions.Generic
                             {
                                 string tmp1 = string.Empty;
                                 string tmp2 = string.Empty;
-                                if (count % 2 != 0)
+                                if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i].Remove((splitStr[i].Length) - 1) + @"?";
                                 }
