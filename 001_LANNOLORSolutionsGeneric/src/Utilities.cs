@@ -654,7 +654,7 @@ namespace LANNOLOR.Solutions.Generic
                             {
                                 string tmp1 = string.Empty;
                                 string tmp2 = string.Empty;
-                                if (count % 2 != 0)
+                                if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i] + @"%";
                                 }
@@ -676,8 +676,7 @@ namespace LANNOLOR.Solutions.Generic
                         }
                     }
 
-                    // The last piece took one character after it when it ends in an odd number of backslashes.
-                    strReturn = parsedStr.Substring(0, parsedStr.Length - (_BackSlashCounter(splitStr[splitStr.Length - 1]) % 2 != 0 ? 1 : 2));
+                    strReturn = parsedStr.Substring(0, parsedStr.Length - 2);
                 }
                 #endregion
                 #region Check for Underscore
@@ -698,7 +697,7 @@ namespace LANNOLOR.Solutions.Generic
                             {
                                 string tmp1 = string.Empty;
                                 string tmp2 = string.Empty;
-                                if (count % 2 != 0)
+                                if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i] + @"_";
                                 }
@@ -719,7 +718,7 @@ namespace LANNOLOR.Solutions.Generic
                             parsedStr += splitStr[i] + @"\_";
                         }
                     }
-                    strReturn = parsedStr.Substring(0, parsedStr.Length - (_BackSlashCounter(splitStr[splitStr.Length - 1]) % 2 != 0 ? 1 : 2));
+                    strReturn = parsedStr.Substring(0, parsedStr.Length - 2);
                 }
                 #endregion
                 #region Check for Star
