@@ -1,6 +1,6 @@
 /*
  * Stand-in for the eum engineering-units library (eum.dll), which is not in this tree.
- * Written from the calls EUMWrapper in 001_LANNOLORSolutionsGeneric/src/Generic.cs makes,
+ * Written from the calls EUMWrapper in LANNOLOR.Solutions.Generic/src/Generic.cs makes,
  * over a small table of its own: the keys, texts and factors below are this file's, not eum's.
  * BOOL results are ints (0/1); string results point at static ANSI strings. A failed call
  * returns 0 and zeroes its out parameters.
