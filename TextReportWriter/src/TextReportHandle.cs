@@ -10,7 +10,7 @@ namespace TextReportWriter
 	{
     private string _name;
     private string[] _warnings;
-    private string _tempPath;
+    private string _location;
 
     /// <summary>
     /// Name of the report
@@ -36,8 +36,8 @@ namespace TextReportWriter
     public string Location
     {
         // For sub-reports this is a temp file; otherwise it is the file in the output folder.
-        get { return _tempPath; }
-        set { _tempPath = value; }
+        get { return _location; }
+        set { _location = value; }
     }
 
     /// <summary>

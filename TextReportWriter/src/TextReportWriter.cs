@@ -158,8 +158,7 @@ namespace TextReportWriter
         // would fail to overwrite it.
         if (File.Exists(fileName))
         {
-          FileAttributes atts = File.GetAttributes(fileName);
-          File.SetAttributes(fileName, atts &= ~FileAttributes.ReadOnly);
+          File.SetAttributes(fileName, File.GetAttributes(fileName) & ~FileAttributes.ReadOnly);
         }
         // Header lines come before the body. Example: Author "Ann", no Title gives "Author: Ann" +
         // newline + filled template.
@@ -171,8 +170,7 @@ namespace TextReportWriter
       // become read-only.
       if (!formatSettings.IsSubReport && formatSettings.MarkReadonly)
       {
-        FileAttributes atts = File.GetAttributes(fileName);
-        File.SetAttributes(fileName, atts |= FileAttributes.ReadOnly);
+        File.SetAttributes(fileName, File.GetAttributes(fileName) | FileAttributes.ReadOnly);
       }
 
       TextReportHandle rh = new TextReportHandle();
