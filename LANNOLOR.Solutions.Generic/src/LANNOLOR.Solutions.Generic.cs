@@ -129,15 +129,15 @@ namespace LANNOLOR.Solutions.Generic
             // The static constructor runs before the first use of Plugin. Values set later through
             // IncludePlugins or ExcludePlugins replace these settings. A missing or empty setting
             // leaves the list null, which means no filtering.
-            var indentifiedPlugins = ConfigurationManager.AppSettings["IncludePlugins"];
-            if (!string.IsNullOrEmpty(indentifiedPlugins))
+            var includePlugins = ConfigurationManager.AppSettings["IncludePlugins"];
+            if (!string.IsNullOrEmpty(includePlugins))
             {
-                IncludePlugins = indentifiedPlugins;
+                IncludePlugins = includePlugins;
             }
-            var unidentifiedPlugins = ConfigurationManager.AppSettings["ExcludePlugins"];
-            if (!string.IsNullOrEmpty(unidentifiedPlugins))
+            var excludePlugins = ConfigurationManager.AppSettings["ExcludePlugins"];
+            if (!string.IsNullOrEmpty(excludePlugins))
             {
-                ExcludePlugins = unidentifiedPlugins;
+                ExcludePlugins = excludePlugins;
             }
         }
         #endregion Static Constructor
