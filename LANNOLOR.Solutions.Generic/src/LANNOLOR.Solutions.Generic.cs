@@ -494,10 +494,10 @@ namespace LANNOLOR.Solutions.Generic
                 // Holds across lines until the next bracketed header.
                 bool isRoleMatched = false;
 
-                List<string> dummyList = new List<string>();
+                List<string> excludeList = new List<string>();
                 // Earlier exclusions are copied so that this call appends to them.
                 if (_dynamicExcludePlugins != null && _dynamicExcludePlugins.Length > 0)
-                    dummyList.AddRange(_dynamicExcludePlugins);
+                    excludeList.AddRange(_dynamicExcludePlugins);
 
                 // Format:
                 // [role:RoleName]
@@ -552,11 +552,11 @@ namespace LANNOLOR.Solutions.Generic
                     // All spaces are removed, so the entry "My Plugin" becomes "MyPlugin" and will
                     // only match names containing "MyPlugin". Tabs inside a line are kept.
                     disabledPlugins = disabledPlugins.Replace(" ", string.Empty);
-                    dummyList.AddRange(disabledPlugins.Split(';'));
-                    // Existing entries were copied into dummyList first, so each call adds to
+                    excludeList.AddRange(disabledPlugins.Split(';'));
+                    // Existing entries were copied into excludeList first, so each call adds to
                     // earlier exclusions and never removes any. Duplicates are kept. If the file
                     // yields no names, the field is left as it was.
-                    _dynamicExcludePlugins = dummyList.ToArray();
+                    _dynamicExcludePlugins = excludeList.ToArray();
                 }
             }
 
