@@ -607,10 +607,10 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// Determine whether or not specific plugin shall be excluded (e.g. based on the configuration)
         /// </summary>
-        /// <param name="typeName">Name of the plugin.</param>
+        /// <param name="pluginName">Name of the plugin.</param>
         /// <param name="excludePlugins">List of plugins to exclude, based on the configuration</param>
         /// <returns>"True" if plugin shall be ecluded</returns>
-        private static bool _ShallExclude(string typeName, string[] excludePlugins)
+        private static bool _ShallExclude(string pluginName, string[] excludePlugins)
         {
             // A null or empty list excludes nothing.
             if (excludePlugins == null || excludePlugins.Length == 0)
@@ -621,14 +621,14 @@ namespace LANNOLOR.Solutions.Generic
                 // This is a case-insensitive substring test, not an equality test. The entry
                 // "Chart" excludes both "ChartView" and "PieChart". The parameter receives the
                 // plugin Name from the config, not its Type.
-                if (typeName.IndexOf(excludeType, StringComparison.InvariantCultureIgnoreCase) > -1)
+                if (pluginName.IndexOf(excludeType, StringComparison.InvariantCultureIgnoreCase) > -1)
                     return true;
 
             }
             return false;
         }
 
-        private static bool _ShallInclude(string typeName, string[] includePlugins)
+        private static bool _ShallInclude(string pluginName, string[] includePlugins)
         {
             // With no include list every plugin is included. Otherwise a plugin name must contain
             // at least one entry, compared case-insensitively.
@@ -638,7 +638,7 @@ namespace LANNOLOR.Solutions.Generic
             bool isMatched = false;
             foreach (var includeType in includePlugins)
             {
-                if (typeName.IndexOf(includeType, StringComparison.InvariantCultureIgnoreCase) > -1)
+                if (pluginName.IndexOf(includeType, StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
                     isMatched = true;
                     break;
