@@ -764,16 +764,16 @@ namespace LANNOLOR.Solutions.Generic
         {
             // Unlike GetItemAllowedUnits, an unknown item type gives null here, not an empty
             // array.
-            string[] itemUnitKeys;
+            string[] itemUnitAbbreviations;
             try
             {
-                itemUnitKeys = _dicItemType[iEumItemType].ItemUnitList.Select(unit => unit.Abbreviation).ToArray();
+                itemUnitAbbreviations = _dicItemType[iEumItemType].ItemUnitList.Select(unit => unit.Abbreviation).ToArray();
             }
             catch
             {
-                itemUnitKeys = null;
+                itemUnitAbbreviations = null;
             }
-            return itemUnitKeys;
+            return itemUnitAbbreviations;
         }
 
         /// <summary>
