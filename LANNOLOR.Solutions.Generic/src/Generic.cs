@@ -783,8 +783,7 @@ namespace LANNOLOR.Solutions.Generic
         public static IDictionary<int, string> GetItemTypes()
         {
             // Returns a new dictionary, so callers cannot change the cache through it.
-            var dicItemTypes = _dicItemType.ToDictionary(item => item.Key, item => item.Value.Description);
-            return dicItemTypes;
+            return _dicItemType.ToDictionary(item => item.Key, item => item.Value.Description);
         }
 
         /// <summary>
