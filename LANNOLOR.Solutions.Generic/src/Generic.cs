@@ -681,12 +681,12 @@ namespace LANNOLOR.Solutions.Generic
             itemKey = 0;
             for (var i = 1; i <= eumGetItemTypeCount(); i++)
             {
-                var iTItem = string.Empty;
-                var x = 0;
-                eumGetItemTypeSeq(i, out x, out iTItem);
-                if (iTItem == itemDescription)
+                var description = string.Empty;
+                var key = 0;
+                eumGetItemTypeSeq(i, out key, out description);
+                if (description == itemDescription)
                 {
-                    itemKey = x;
+                    itemKey = key;
                     found = true;
                     break;
                 }
