@@ -304,8 +304,8 @@ namespace LANNOLOR.Solutions.Generic
                             catch (Exception ex)
                             {
                                 entry.FlushTime = entry.FlushTime.AddYears(100);
-                                var isRecovable = DssEntlib.HandleRecoverableException(ex);
-                                if (isRecovable) { throw; }
+                                var isRethrow = DssEntlib.HandleRecoverableException(ex);
+                                if (isRethrow) { throw; }
                             }
                         }
                         if (entry.Flushed)
@@ -348,8 +348,8 @@ namespace LANNOLOR.Solutions.Generic
                             catch (Exception ex)
                             {
                                 entry.FlushTime = entry.FlushTime.AddYears(100);
-                                var isRecovable = DssEntlib.HandleRecoverableException(ex);
-                                if (isRecovable) { throw; }
+                                var isRethrow = DssEntlib.HandleRecoverableException(ex);
+                                if (isRethrow) { throw; }
                             }
                         }
                         if (entry.Flushed)
