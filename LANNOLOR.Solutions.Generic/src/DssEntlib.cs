@@ -232,8 +232,7 @@ namespace LANNOLOR.Solutions.Generic
         /// </summary>
         public static bool HandleException(Exception ex, string policy)
         {
-            bool rethrow = exh.ExceptionPolicy.HandleException(ex, policy);
-            return rethrow;
+            return exh.ExceptionPolicy.HandleException(ex, policy);
         }
 
         public static bool HandleBusinessLayerException(Exception ex)
