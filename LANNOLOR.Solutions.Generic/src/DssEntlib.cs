@@ -107,18 +107,18 @@ namespace LANNOLOR.Solutions.Generic
                 }
 
                 // A non-empty setting both switches that log on and sets its path.
-                var x = ConfigurationManager.AppSettings["DssTraceLog"];
-                if (!string.IsNullOrEmpty(x))
+                var logPath = ConfigurationManager.AppSettings["DssTraceLog"];
+                if (!string.IsNullOrEmpty(logPath))
                 {
                     _initializeOptions["EnableDebugLogging"] = true;
-                    _initializeOptions["DebugLogPath"] = x;
+                    _initializeOptions["DebugLogPath"] = logPath;
                 }
 
-                x = ConfigurationManager.AppSettings["DssPerformanceLog"];
-                if (!string.IsNullOrEmpty(x))
+                logPath = ConfigurationManager.AppSettings["DssPerformanceLog"];
+                if (!string.IsNullOrEmpty(logPath))
                 {
                     _initializeOptions["EnablePerformanceLogging"] = true;
-                    _initializeOptions["PerformanceLogPath"] = x;
+                    _initializeOptions["PerformanceLogPath"] = logPath;
                 }
 
                 // Caller values overwrite key by key. Keys other than the four above are stored
@@ -134,16 +134,16 @@ namespace LANNOLOR.Solutions.Generic
 
                 // A relative value such as "perf.log" becomes DHIDSS\perf.log under the temp
                 // folder.
-                x = (string)_initializeOptions["PerformanceLogPath"];
-                if (!Path.IsPathRooted(x))
+                logPath = (string)_initializeOptions["PerformanceLogPath"];
+                if (!Path.IsPathRooted(logPath))
                 {
-                    _initializeOptions["PerformanceLogPath"] = Path.Combine(defaultLogPath, x);
+                    _initializeOptions["PerformanceLogPath"] = Path.Combine(defaultLogPath, logPath);
                 }
 
-                x = (string)_initializeOptions["DebugLogPath"];
-                if (!Path.IsPathRooted(x))
+                logPath = (string)_initializeOptions["DebugLogPath"];
+                if (!Path.IsPathRooted(logPath))
                 {
-                    _initializeOptions["DebugLogPath"] = Path.Combine(defaultLogPath, x);
+                    _initializeOptions["DebugLogPath"] = Path.Combine(defaultLogPath, logPath);
                 }
 
                 // An EntLib.config beside the program replaces the whole code-built setup, and the
