@@ -468,9 +468,9 @@ namespace LANNOLOR.Solutions.Generic
                 Font font = (Font)obj;
                 string fontString = font.ToString();
                 fontString = fontString.Replace("Size=" + font.Size + ",", "Size=" + font.Size.ToString(CultureInfo.InvariantCulture) + ",");
-                string xml = font.Style.ToString().Replace(",", "|");
-                xml = ", Style=" + xml;
-                fontString = fontString.Insert(fontString.Length - 1, xml);
+                string style = font.Style.ToString().Replace(",", "|");
+                style = ", Style=" + style;
+                fontString = fontString.Insert(fontString.Length - 1, style);
                 return fontString;
             }
             else if (obj is float)
