@@ -19,8 +19,7 @@ namespace LANNOLOR.Solutions.Generic
     {
         public static T Load(string path)
         {
-            T serializableObject = _LoadFromDocumentFormat(null, path, null);
-            return serializableObject;
+            return _LoadFromDocumentFormat(null, path, null);
         }
 
         public static T Load(string path, SerializedFormat serializedFormat)
@@ -42,14 +41,12 @@ namespace LANNOLOR.Solutions.Generic
 
         public static T Load(string path, Type[] extraTypes)
         {
-            T serializableObject = _LoadFromDocumentFormat(extraTypes, path, null);
-            return serializableObject;
+            return _LoadFromDocumentFormat(extraTypes, path, null);
         }
 
         public static T Load(string fileName, IsolatedStorageFile isolatedStorageDirectory)
         {
-            T serializableObject = _LoadFromDocumentFormat(null, fileName, isolatedStorageDirectory);
-            return serializableObject;
+            return _LoadFromDocumentFormat(null, fileName, isolatedStorageDirectory);
         }
 
         public static T Load(string fileName, IsolatedStorageFile isolatedStorageDirectory, SerializedFormat serializedFormat)
@@ -71,8 +68,7 @@ namespace LANNOLOR.Solutions.Generic
 
         public static T Load(string fileName, IsolatedStorageFile isolatedStorageDirectory, Type[] extraTypes)
         {
-            T serializableObject = _LoadFromDocumentFormat(extraTypes, fileName, isolatedStorageDirectory);
-            return serializableObject;
+            return _LoadFromDocumentFormat(extraTypes, fileName, isolatedStorageDirectory);
         }
 
         public static void Save(T serializableObject, string path)
