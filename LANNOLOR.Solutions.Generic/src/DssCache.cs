@@ -57,7 +57,7 @@ namespace LANNOLOR.Solutions.Generic
             _binaryFormatter = new BinaryFormatter();
             _entryMap = new Dictionary<string, Entry>();
             _locks = new Dictionary<string, int>();
-            string moduleName = "LANNOLOR.Solutions.Core";
+            string moduleName = DSSAppSetting.CoreConfig;
             _flushFrequency = DSSAppSetting.GetIntValue(moduleName, "DssCacheFlushFrequency", 30);
             _retainPeriod = DSSAppSetting.GetIntValue(moduleName, "DssCacheRetainPeriod", 20);
             _minimumAvailableMemory = DSSAppSetting.GetIntValue(moduleName, "DssCacheMinimumAvailableMemory", 250);
@@ -69,7 +69,7 @@ namespace LANNOLOR.Solutions.Generic
         private string _GetDssCacheLocation()
         {
             string defaultLocation = Path.Combine(Path.GetTempPath(), "DHIDSS");
-            string location = DSSAppSetting.GetStringValue("LANNOLOR.Solutions.Core", "DssCacheLocation", defaultLocation);
+            string location = DSSAppSetting.GetStringValue(DSSAppSetting.CoreConfig, "DssCacheLocation", defaultLocation);
             if (string.IsNullOrWhiteSpace(location))
             {
                 return defaultLocation;
