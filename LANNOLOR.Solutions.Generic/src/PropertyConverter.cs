@@ -323,21 +323,19 @@ return result;
 public override bool GetPropertiesSupported(
 ITypeDescriptorContext context)
 {
-bool result =
+return
 base.GetPropertiesSupported(
 context);
-return result;
 }
 
 public override bool IsValid(
 ITypeDescriptorContext context,
 object value)
 {
-bool result =
+return
 base.IsValid(
 context,
 value);
-return result;
 }
 
 public override bool CanConvertFrom(
