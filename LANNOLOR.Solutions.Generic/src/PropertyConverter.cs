@@ -963,19 +963,19 @@ return item;
 
 private static int _GetEnumValue(string enumString)
 {
-// Example: "A.B.Color.Red,Asm" gives text "Asm", member "Red" and type name "A.B.Color". Fewer
+// Example: "A.B.Color.Red,Asm" gives dllName "Asm", member "Red" and type name "A.B.Color". Fewer
 // than 3 parts throws FormatException.
 string[] array = enumString.Split('.', ',');
 if (array.Length < 3)
 {
 throw new FormatException("Invalid format: " + enumString);
 }
-string text = array[array.Length - 1];
-string text2 = array[array.Length - 2];
+string dllName = array[array.Length - 1];
+string memberName = array[array.Length - 2];
 string typeName = string.Join(".", array, 0, array.Length - 2);
-Type type = ClassType.GetType(text, typeName);
+Type type = ClassType.GetType(dllName, typeName);
 // Enum.Parse throws ArgumentException when the name is not defined on the type.
-return (int)Enum.Parse(type, text2);
+return (int)Enum.Parse(type, memberName);
 }
 
 private static object _CallGeneric(object classInstance, string methodName, params object[] args)
