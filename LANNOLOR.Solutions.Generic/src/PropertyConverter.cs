@@ -829,19 +829,19 @@ object property)
 {
 foreach (string variable in path)
 {
-var property1 = _BreakVariable(variable);
-property = _CallGeneric(property, property1.Name);
+var segment = _BreakVariable(variable);
+property = _CallGeneric(property, segment.Name);
 // Indexing happens only when the member value implements IList; a key lookup is done only if that
 // value is also an IDictionary.
-if (property is IList && property1.Index != null)
+if (property is IList && segment.Index != null)
 {
 if (property is IDictionary)
 {
-property = ((IDictionary)property)[property1.Index];
+property = ((IDictionary)property)[segment.Index];
 }
 else
 {
-property = ((IList)property)[(int)property1.Index];
+property = ((IList)property)[(int)segment.Index];
 }
 }
 }
