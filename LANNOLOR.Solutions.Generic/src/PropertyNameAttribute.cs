@@ -56,19 +56,19 @@ namespace LANNOLOR.Solutions.Generic
         /// </summary>
         internal static string LookupResource(Type resourceManagerProvider, string resourceKey)
         {
-            string _Resource = null;
+            string resource = null;
 
             foreach (System.Reflection.PropertyInfo property in resourceManagerProvider.GetProperties(
                 System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
             {
                 if (property.PropertyType == typeof(System.Resources.ResourceManager))
                 {
-                    System.Resources.ResourceManager _temp
+                    System.Resources.ResourceManager resourceManager
                         = (System.Resources.ResourceManager)property.GetValue(null, null);
-                    _Resource = _temp.GetString(resourceKey);
+                    resource = resourceManager.GetString(resourceKey);
                 }
             }
-            return _Resource != null ? _Resource : resourceKey;
+            return resource != null ? resource : resourceKey;
         }
         
 	}
