@@ -13,9 +13,9 @@ namespace LANNOLOR.Solutions.Generic
         /// <summary>
         /// Initializes a new instance of the MaxNoRequiredInputItemsAttribute class.
         /// </summary>
-        public MaxNoRequiredInputItemsAttribute(int maxMaxNoRequiredInputItemsAttribute)
+        public MaxNoRequiredInputItemsAttribute(int maxNoRequiredInputItems)
         {
-            _maxNoRequiredInputItems = maxMaxNoRequiredInputItemsAttribute;
+            _maxNoRequiredInputItems = maxNoRequiredInputItems;
         }
 
         /// <summary>
