@@ -14,9 +14,9 @@ namespace LANNOLOR.Solutions.Generic
         /// The value is stored without validation, so zero or negative counts are accepted. At most
         /// one is allowed per class.
         /// </summary>
-        public MinNoRequiredInputItemsAttribute(int minNoRequiredInputItemsAttribute)
+        public MinNoRequiredInputItemsAttribute(int minNoRequiredInputItems)
         {
-            _minNoRequiredInputItems = minNoRequiredInputItemsAttribute;
+            _minNoRequiredInputItems = minNoRequiredInputItems;
         }
 
         /// <summary>
