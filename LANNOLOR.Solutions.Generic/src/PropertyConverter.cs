@@ -323,21 +323,19 @@ return result;
 public override bool GetPropertiesSupported(
 ITypeDescriptorContext context)
 {
-bool result =
+return
 base.GetPropertiesSupported(
 context);
-return result;
 }
 
 public override bool IsValid(
 ITypeDescriptorContext context,
 object value)
 {
-bool result =
+return
 base.IsValid(
 context,
 value);
-return result;
 }
 
 public override bool CanConvertFrom(
@@ -831,19 +829,19 @@ object property)
 {
 foreach (string variable in path)
 {
-var property1 = _BreakVariable(variable);
-property = _CallGeneric(property, property1.Name);
+var segment = _BreakVariable(variable);
+property = _CallGeneric(property, segment.Name);
 // Indexing happens only when the member value implements IList; a key lookup is done only if that
 // value is also an IDictionary.
-if (property is IList && property1.Index != null)
+if (property is IList && segment.Index != null)
 {
 if (property is IDictionary)
 {
-property = ((IDictionary)property)[property1.Index];
+property = ((IDictionary)property)[segment.Index];
 }
 else
 {
-property = ((IList)property)[(int)property1.Index];
+property = ((IList)property)[(int)segment.Index];
 }
 }
 }
@@ -965,19 +963,19 @@ return item;
 
 private static int _GetEnumValue(string enumString)
 {
-// Example: "A.B.Color.Red,Asm" gives text "Asm", member "Red" and type name "A.B.Color". Fewer
+// Example: "A.B.Color.Red,Asm" gives dllName "Asm", member "Red" and type name "A.B.Color". Fewer
 // than 3 parts throws FormatException.
 string[] array = enumString.Split('.', ',');
 if (array.Length < 3)
 {
 throw new FormatException("Invalid format: " + enumString);
 }
-string text = array[array.Length - 1];
-string text2 = array[array.Length - 2];
+string dllName = array[array.Length - 1];
+string memberName = array[array.Length - 2];
 string typeName = string.Join(".", array, 0, array.Length - 2);
-Type type = ClassType.GetType(text, typeName);
+Type type = ClassType.GetType(dllName, typeName);
 // Enum.Parse throws ArgumentException when the name is not defined on the type.
-return (int)Enum.Parse(type, text2);
+return (int)Enum.Parse(type, memberName);
 }
 
 private static object _CallGeneric(object classInstance, string methodName, params object[] args)
