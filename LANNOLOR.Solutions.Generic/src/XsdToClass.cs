@@ -1302,7 +1302,7 @@ namespace LANNOLOR.Solutions.Generic
                         bool hasRefreshAttribute = false;
                         bool hasBrowsableAttribute = false;
                         bool hasNameAttribute = false;
-                        bool hasReadnnlyAttribute = false;
+                        bool hasReadOnlyAttribute = false;
                         bool hasXmlAttribute = false;
                         bool hasXmlIgnoreAttribute = false;
                         foreach (CodeAttributeDeclaration attribute in attributes)
@@ -1314,7 +1314,7 @@ namespace LANNOLOR.Solutions.Generic
                                 hasXmlIgnoreAttribute = true;
 
                             if (attribute.Name.ToLower().Contains("readnnlyattribute"))
-                                hasReadnnlyAttribute = true;
+                                hasReadOnlyAttribute = true;
 
                             // The checks are case-insensitive substring matches on the attribute
                             // name as emitted. "propertyname" also matches the full
@@ -1341,12 +1341,12 @@ namespace LANNOLOR.Solutions.Generic
                             hasNameAttribute = true;
                         }
 
-                        if (!hasReadnnlyAttribute)
+                        if (!hasReadOnlyAttribute)
                         {
                             CodeAttributeDeclaration readonlyAttribute = new CodeAttributeDeclaration("System.ComponentModel.ReadOnly");
                             readonlyAttribute.Arguments.Add(new CodeAttributeArgument(new CodePrimitiveExpression(false)));
                             currentProperty.CustomAttributes.Add(readonlyAttribute);
-                            hasReadnnlyAttribute = true;
+                            hasReadOnlyAttribute = true;
                         }
 
                         if (!hasRefreshAttribute)
@@ -1376,12 +1376,12 @@ namespace LANNOLOR.Solutions.Generic
                                 currentProperty.CustomAttributes.Add(browsableAttr);
                                 hasBrowsableAttribute = true;
                             }
-                            if (!hasReadnnlyAttribute)
+                            if (!hasReadOnlyAttribute)
                             {
                                 CodeAttributeDeclaration readonlyattr = new CodeAttributeDeclaration("System.ComponentModel.ReadOnly");
                                 readonlyattr.Arguments.Add(new CodeAttributeArgument(new CodePrimitiveExpression(false)));
                                 type.CustomAttributes.Add(readonlyattr);
-                                hasReadnnlyAttribute = true;
+                                hasReadOnlyAttribute = true;
                             }
                         }
                         else if (string.Compare(currentProperty.Name, "DisplayName", true) == 0)
