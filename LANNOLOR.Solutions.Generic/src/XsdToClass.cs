@@ -1313,7 +1313,7 @@ namespace LANNOLOR.Solutions.Generic
                             if (attribute.Name.ToLower().Contains("xmlignoreattribute"))
                                 hasXmlIgnoreAttribute = true;
 
-                            if (attribute.Name.ToLower().Contains("readnnlyattribute"))
+                            if (attribute.Name.ToLower().Contains("readonlyattribute"))
                                 hasReadOnlyAttribute = true;
 
                             // The checks are case-insensitive substring matches on the attribute
