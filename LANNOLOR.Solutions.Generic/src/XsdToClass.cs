@@ -1747,25 +1747,25 @@ namespace LANNOLOR.Solutions.Generic
         /// <param name="e">PropertyValueChangedEventArgs param</param>
         private static void _CheckMinMaxValidations(Type classType, PropertyInfo propertyInfo, PropertyValueChangedEventArgs e)
         {
-            PropertyInfo localValue = classType.GetProperty("Value");
-            object minXsdClassType;
+            PropertyInfo valueInfo = classType.GetProperty("Value");
+            object limitValue;
 
             //to check for step interval
-            PropertyInfo stepIntervalInfo = classType.GetProperty("StepInterval");
+            PropertyInfo limitInfo = classType.GetProperty("StepInterval");
             PropertyInfo stepIntervalSpecifiedInfo = classType.GetProperty("StepIntervalSpecified");
 
             // The check runs only when both StepInterval exists and its Specified flag is true. A
             // StepInterval without a StepIntervalSpecified property throws here.
-            if (stepIntervalInfo != null && stepIntervalSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && stepIntervalSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                minXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
+                limitValue = limitInfo.GetValue(e.ChangedItem.Value, null);
 
                 // The change from the old value must be an exact multiple of the step, computed in
                 // double. An old value of 2 and a new value of 5 with a step of 1.5 gives 3 % 1.5
                 // = 0, which passes. Steps that are not exact in binary can fail on valid values.
-                if (!((double.Parse(e.ChangedItem.Value.ToString()) - double.Parse(e.OldValue.ToString())) % double.Parse(minXsdClassType.ToString()) == 0))
+                if (!((double.Parse(e.ChangedItem.Value.ToString()) - double.Parse(e.OldValue.ToString())) % double.Parse(limitValue.ToString()) == 0))
                 {
-                    Message.ShowUserInputErrorDialog("Value should be multiple of the stepinterval " + minXsdClassType, "Step Interval");
+                    Message.ShowUserInputErrorDialog("Value should be multiple of the stepinterval " + limitValue, "Step Interval");
                     // The first three checks revert by putting OldValue back on the grid's
                     // grandparent object. This relies on the changed item sitting two levels under
                     // the owning parameter.
@@ -1774,64 +1774,64 @@ namespace LANNOLOR.Solutions.Generic
             }
 
             //for MinValue
-            stepIntervalInfo = classType.GetProperty("MinValue");
+            limitInfo = classType.GetProperty("MinValue");
             PropertyInfo minValueSpecifiedInfo = classType.GetProperty("MinValueSpecified");
 
             // Every check that finds a problem shows its own dialog. One edit can therefore raise
             // several dialogs and several reverts.
-            if (stepIntervalInfo != null && minValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && minValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                minXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
+                limitValue = limitInfo.GetValue(e.ChangedItem.Value, null);
                 // MinValue and MaxValue are exclusive bounds. A value equal to either bound is
                 // rejected, while MinEqual and MaxEqual below accept equality.
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) <= Convert.ToDouble(minXsdClassType))
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) <= Convert.ToDouble(limitValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value cannot be smaller than " + minXsdClassType, "MinValue");
+                    Message.ShowUserInputErrorDialog("Value cannot be smaller than " + limitValue, "MinValue");
                     propertyInfo.SetValue(e.ChangedItem.Parent.Parent.Value, e.OldValue, null);
                 }
             }
 
             //for MaxValue
-            stepIntervalInfo = classType.GetProperty("MaxValue");
+            limitInfo = classType.GetProperty("MaxValue");
             PropertyInfo maxValueSpecifiedInfo = classType.GetProperty("MaxValueSpecified");
 
-            if (stepIntervalInfo != null && maxValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && maxValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                object maxXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) >= Convert.ToDouble(maxXsdClassType))
+                object maxValue = limitInfo.GetValue(e.ChangedItem.Value, null);
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) >= Convert.ToDouble(maxValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value cannot exceed " + maxXsdClassType, "MaxValue");
+                    Message.ShowUserInputErrorDialog("Value cannot exceed " + maxValue, "MaxValue");
                     propertyInfo.SetValue(e.ChangedItem.Parent.Parent.Value, e.OldValue, null);
                 }
             }
 
             //for MinEqual
-            stepIntervalInfo = classType.GetProperty("MinEqual");
+            limitInfo = classType.GetProperty("MinEqual");
             PropertyInfo minEqualSpecifiedInfo = classType.GetProperty("MinEqualSpecified");
 
-            if (stepIntervalInfo != null && minEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && minEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                minXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) < Convert.ToDouble(minXsdClassType))
+                limitValue = limitInfo.GetValue(e.ChangedItem.Value, null);
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) < Convert.ToDouble(limitValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value can only be greater than equal to minequal " + minXsdClassType, "MinEqual");
+                    Message.ShowUserInputErrorDialog("Value can only be greater than equal to minequal " + limitValue, "MinEqual");
                     // MinEqual and MaxEqual revert through the Value property, the old value
                     // converted to that property's own type.
-                    localValue.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), localValue.PropertyType), null);
+                    valueInfo.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), valueInfo.PropertyType), null);
                 }
             }
 
             //for MaxEqual
-            stepIntervalInfo = classType.GetProperty("MaxEqual");
+            limitInfo = classType.GetProperty("MaxEqual");
             PropertyInfo maxEqualSpecifiedInfo = classType.GetProperty("MaxEqualSpecified");
 
-            if (stepIntervalInfo != null && maxEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && maxEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                object maxXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) > Convert.ToDouble(maxXsdClassType))
+                object maxValue = limitInfo.GetValue(e.ChangedItem.Value, null);
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) > Convert.ToDouble(maxValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value can only be less than equal to maxequal " + maxXsdClassType, "MaxEqual");
-                    localValue.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), localValue.PropertyType), null);
+                    Message.ShowUserInputErrorDialog("Value can only be less than equal to maxequal " + maxValue, "MaxEqual");
+                    valueInfo.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), valueInfo.PropertyType), null);
                 }
             }
         }
