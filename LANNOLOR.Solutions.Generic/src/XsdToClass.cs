@@ -402,9 +402,9 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     //if steps exist then get the value
 
-                    object stepXsdClassType = steps.GetValue(e.ChangedItem.Value, null);
+                    object stepsValue = steps.GetValue(e.ChangedItem.Value, null);
                     //no need to validate if it is a time series
-                    if (stepXsdClassType == null)
+                    if (stepsValue == null)
                     {
                         _CheckMinMaxValidations(type, propertyInformation, e);
                     }
