@@ -837,11 +837,11 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     if (result == 1)
                     {
-                        CodeTypeDeclaration customTypeDescriptor = _CreateCustomTypeConverter(type, propertyNames, resourceManagerType);
-                        codeNamespace.Types.Add(customTypeDescriptor);
+                        CodeTypeDeclaration customTypeConverter = _CreateCustomTypeConverter(type, propertyNames, resourceManagerType);
+                        codeNamespace.Types.Add(customTypeConverter);
 
                         CodeAttributeDeclaration attr = new CodeAttributeDeclaration(new CodeTypeReference(typeof(TypeConverter)));
-                        attr.Arguments.Add(new CodeAttributeArgument(new CodeSnippetExpression(("typeof(" + customTypeDescriptor.Name + ")"))));
+                        attr.Arguments.Add(new CodeAttributeArgument(new CodeSnippetExpression(("typeof(" + customTypeConverter.Name + ")"))));
                         type.CustomAttributes.Add(attr);
 
                         CodeTypeDeclaration customPropertyDescriptor = _CreateCustomPropertyDescriptor(type, propertyNames, resourceManagerType);
@@ -1032,9 +1032,9 @@ namespace LANNOLOR.Solutions.Generic
         /// <returns>Returns a CodeTypeDeclaration</returns>
         private static CodeTypeDeclaration _CreateCustomTypeConverter(CodeTypeDeclaration type, List<string> propertyNames, Type resourceManagerType)
         {
-            CodeTypeDeclaration customTypeDescriptor = new CodeTypeDeclaration(type.Name + "TypeConverter");
-            customTypeDescriptor.Attributes = customTypeDescriptor.Attributes & ~MemberAttributes.AccessMask | MemberAttributes.Public;
-            customTypeDescriptor.BaseTypes.Add(new CodeTypeReference(typeof(ExpandableObjectConverter)));
+            CodeTypeDeclaration customTypeConverter = new CodeTypeDeclaration(type.Name + "TypeConverter");
+            customTypeConverter.Attributes = customTypeConverter.Attributes & ~MemberAttributes.AccessMask | MemberAttributes.Public;
+            customTypeConverter.BaseTypes.Add(new CodeTypeReference(typeof(ExpandableObjectConverter)));
 
             CodeMemberMethod method = new CodeMemberMethod();
             method.Name = "ConvertTo";
@@ -1061,8 +1061,8 @@ namespace LANNOLOR.Solutions.Generic
             statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("base.ConvertTo(context,culture,value,destType)")));
             method.Statements.AddRange(statements);
 
-            customTypeDescriptor.Members.Add(method);
-            return customTypeDescriptor;
+            customTypeConverter.Members.Add(method);
+            return customTypeConverter;
         }
 
         /// <summary>
