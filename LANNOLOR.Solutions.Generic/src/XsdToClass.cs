@@ -1052,11 +1052,11 @@ namespace LANNOLOR.Solutions.Generic
             statements.Add(new CodeSnippetStatement("\t\t\t" + type.Name + " obj = (" + type.Name + ")value;"));
             // The resource lookup runs at generation time. Its result is baked into the generated
             // source as a string literal, so changing languages later does not change it.
-            string resourceKey = PropertyNameAttribute.LookupResource(resourceManagerType, type.Name);
+            string resourceText = PropertyNameAttribute.LookupResource(resourceManagerType, type.Name);
             // Example: a type whose first collection holds 4 items shows as "4 " followed by the
             // looked-up text. A looked-up text that contains a double quote would break the
             // generated source.
-            statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("(obj." + propertyNames[0] + " == null ? 0 : obj." + propertyNames[0] + ".Count).ToString() + \" " + resourceKey + "\"")));
+            statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("(obj." + propertyNames[0] + " == null ? 0 : obj." + propertyNames[0] + ".Count).ToString() + \" " + resourceText + "\"")));
             statements.Add(new CodeSnippetStatement("\t\t}"));
             statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("base.ConvertTo(context,culture,value,destType)")));
             method.Statements.AddRange(statements);
@@ -1707,8 +1707,8 @@ namespace LANNOLOR.Solutions.Generic
                 // Other classes return their own type name.
                 if (_customTypeList.Contains(codeTypeDeclaration.Name))
                 {
-                    string resourceKey = PropertyNameAttribute.LookupResource(resourceManagerType, codeTypeDeclaration.Name);
-                    method2.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("\""+ resourceKey  +"\"")));
+                    string resourceText = PropertyNameAttribute.LookupResource(resourceManagerType, codeTypeDeclaration.Name);
+                    method2.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("\""+ resourceText  +"\"")));
                 }
                 else
                     method2.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("this.GetType().Name")));
