@@ -1893,15 +1893,15 @@ namespace LANNOLOR.Solutions.Generic
         /// Deserialze the stream and create a modelobject
         /// </summary>
         /// <param name="serializer">XmlSerializer instance</param>
-        /// <param name="tr">TextReader object</param>
+        /// <param name="stream">Stream with the XML</param>
         /// <param name="objectNamespace">Model object's namespace</param>
         /// <returns></returns>
-        private static object _Deserialize(XmlSerializer serializer, Stream tr, string objectNamespace)
+        private static object _Deserialize(XmlSerializer serializer, Stream stream, string objectNamespace)
         {
             // Deserialize throws InvalidOperationException when the XML does not match the
             // generated root type. GenerateObject does not catch it; GetParameterObject swallows
             // it.
-            object o = serializer.Deserialize(tr);
+            object o = serializer.Deserialize(stream);
             // XmlSerializer leaves collections empty rather than null when their elements are
             // absent. Empty ones are nulled here so the grid and the path walkers see the same
             // shape either way.
