@@ -645,8 +645,7 @@ namespace LANNOLOR.Solutions.Generic
 
             foreach (XmlSchema item in schemaSet.Schemas())
             {
-                XmlSchema tempSchema = (XmlSchema)item;
-                xmlSchemas.Add(tempSchema);
+                xmlSchemas.Add(item);
             }
 
             XmlSchemaImporter schemaImporter = new XmlSchemaImporter(xmlSchemas);
@@ -655,10 +654,9 @@ namespace LANNOLOR.Solutions.Generic
             // Every global element of every schema in the set is imported. A failure on any one
             // element aborts the whole generation, with the importer's exception as the inner
             // exception.
-            foreach (XmlSchema item in schemaSet.Schemas())
+            foreach (XmlSchema schema in schemaSet.Schemas())
             {
-                XmlSchema tempSchema = (XmlSchema)item;
-                foreach (XmlSchemaElement element in tempSchema.Elements.Values)
+                foreach (XmlSchemaElement element in schema.Elements.Values)
                 {
                     try
                     {
@@ -666,7 +664,7 @@ namespace LANNOLOR.Solutions.Generic
                         codeExporter.ExportTypeMapping(map);
                         // This ends as the last schema that exported at least one element. Only
                         // that schema is used below to decide which generated types to keep.
-                        xmlSchema = tempSchema;
+                        xmlSchema = schema;
                     }
                     catch (Exception ex)
                     {
@@ -678,10 +676,8 @@ namespace LANNOLOR.Solutions.Generic
             //Remove unused XMlElements
             CodeTypeDeclaration[] types = new CodeTypeDeclaration[codeNamespace.Types.Count];
             codeNamespace.Types.CopyTo(types, 0);
-            foreach (CodeTypeDeclaration item in types)
+            foreach (CodeTypeDeclaration type in types)
             {
-                CodeTypeDeclaration type = item;
-
                 // Types the exporter created for imported or base-schema definitions are dropped
                 // unless their name matches a top-level complex type or element, or their XmlType
                 // namespace equals the schema's target namespace. This leaves them to resolve
