@@ -1540,10 +1540,8 @@ namespace LANNOLOR.Solutions.Generic
 
             // New collection classes are added only after the loop, because codeNamespace.Types is
             // being enumerated above.
-            foreach (object value in types.Values)
+            foreach (CodeTypeDeclaration type in types.Values)
             {
-                CodeTypeDeclaration type = value as CodeTypeDeclaration;
-
                 // adding new Collection elements in to the namespace
                 codeNamespace.Types.Add(type);
             }
@@ -1630,8 +1628,7 @@ namespace LANNOLOR.Solutions.Generic
 
                 foreach (CodeTypeMember codeMember in properties)
                 {
-                    CodeTypeMember prop = codeMember;
-                    CodeMemberProperty myProperty = prop as CodeMemberProperty;
+                    CodeMemberProperty myProperty = codeMember as CodeMemberProperty;
 
                     CodeMemberMethod method = new CodeMemberMethod();
                     method.Name = "ToString";
