@@ -402,9 +402,9 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     //if steps exist then get the value
 
-                    object stepXsdClassType = steps.GetValue(e.ChangedItem.Value, null);
+                    object stepsValue = steps.GetValue(e.ChangedItem.Value, null);
                     //no need to validate if it is a time series
-                    if (stepXsdClassType == null)
+                    if (stepsValue == null)
                     {
                         _CheckMinMaxValidations(type, propertyInformation, e);
                     }
@@ -645,8 +645,7 @@ namespace LANNOLOR.Solutions.Generic
 
             foreach (XmlSchema item in schemaSet.Schemas())
             {
-                XmlSchema tempSchema = (XmlSchema)item;
-                xmlSchemas.Add(tempSchema);
+                xmlSchemas.Add(item);
             }
 
             XmlSchemaImporter schemaImporter = new XmlSchemaImporter(xmlSchemas);
@@ -655,10 +654,9 @@ namespace LANNOLOR.Solutions.Generic
             // Every global element of every schema in the set is imported. A failure on any one
             // element aborts the whole generation, with the importer's exception as the inner
             // exception.
-            foreach (XmlSchema item in schemaSet.Schemas())
+            foreach (XmlSchema schema in schemaSet.Schemas())
             {
-                XmlSchema tempSchema = (XmlSchema)item;
-                foreach (XmlSchemaElement element in tempSchema.Elements.Values)
+                foreach (XmlSchemaElement element in schema.Elements.Values)
                 {
                     try
                     {
@@ -666,7 +664,7 @@ namespace LANNOLOR.Solutions.Generic
                         codeExporter.ExportTypeMapping(map);
                         // This ends as the last schema that exported at least one element. Only
                         // that schema is used below to decide which generated types to keep.
-                        xmlSchema = tempSchema;
+                        xmlSchema = schema;
                     }
                     catch (Exception ex)
                     {
@@ -678,10 +676,8 @@ namespace LANNOLOR.Solutions.Generic
             //Remove unused XMlElements
             CodeTypeDeclaration[] types = new CodeTypeDeclaration[codeNamespace.Types.Count];
             codeNamespace.Types.CopyTo(types, 0);
-            foreach (CodeTypeDeclaration item in types)
+            foreach (CodeTypeDeclaration type in types)
             {
-                CodeTypeDeclaration type = item;
-
                 // Types the exporter created for imported or base-schema definitions are dropped
                 // unless their name matches a top-level complex type or element, or their XmlType
                 // namespace equals the schema's target namespace. This leaves them to resolve
@@ -837,11 +833,11 @@ namespace LANNOLOR.Solutions.Generic
                 {
                     if (result == 1)
                     {
-                        CodeTypeDeclaration customTypeDescriptor = _CreateCustomTypeConverter(type, propertyNames, resourceManagerType);
-                        codeNamespace.Types.Add(customTypeDescriptor);
+                        CodeTypeDeclaration customTypeConverter = _CreateCustomTypeConverter(type, propertyNames, resourceManagerType);
+                        codeNamespace.Types.Add(customTypeConverter);
 
                         CodeAttributeDeclaration attr = new CodeAttributeDeclaration(new CodeTypeReference(typeof(TypeConverter)));
-                        attr.Arguments.Add(new CodeAttributeArgument(new CodeSnippetExpression(("typeof(" + customTypeDescriptor.Name + ")"))));
+                        attr.Arguments.Add(new CodeAttributeArgument(new CodeSnippetExpression(("typeof(" + customTypeConverter.Name + ")"))));
                         type.CustomAttributes.Add(attr);
 
                         CodeTypeDeclaration customPropertyDescriptor = _CreateCustomPropertyDescriptor(type, propertyNames, resourceManagerType);
@@ -1032,9 +1028,9 @@ namespace LANNOLOR.Solutions.Generic
         /// <returns>Returns a CodeTypeDeclaration</returns>
         private static CodeTypeDeclaration _CreateCustomTypeConverter(CodeTypeDeclaration type, List<string> propertyNames, Type resourceManagerType)
         {
-            CodeTypeDeclaration customTypeDescriptor = new CodeTypeDeclaration(type.Name + "TypeConverter");
-            customTypeDescriptor.Attributes = customTypeDescriptor.Attributes & ~MemberAttributes.AccessMask | MemberAttributes.Public;
-            customTypeDescriptor.BaseTypes.Add(new CodeTypeReference(typeof(ExpandableObjectConverter)));
+            CodeTypeDeclaration customTypeConverter = new CodeTypeDeclaration(type.Name + "TypeConverter");
+            customTypeConverter.Attributes = customTypeConverter.Attributes & ~MemberAttributes.AccessMask | MemberAttributes.Public;
+            customTypeConverter.BaseTypes.Add(new CodeTypeReference(typeof(ExpandableObjectConverter)));
 
             CodeMemberMethod method = new CodeMemberMethod();
             method.Name = "ConvertTo";
@@ -1052,17 +1048,17 @@ namespace LANNOLOR.Solutions.Generic
             statements.Add(new CodeSnippetStatement("\t\t\t" + type.Name + " obj = (" + type.Name + ")value;"));
             // The resource lookup runs at generation time. Its result is baked into the generated
             // source as a string literal, so changing languages later does not change it.
-            string resourceKey = PropertyNameAttribute.LookupResource(resourceManagerType, type.Name);
+            string resourceText = PropertyNameAttribute.LookupResource(resourceManagerType, type.Name);
             // Example: a type whose first collection holds 4 items shows as "4 " followed by the
             // looked-up text. A looked-up text that contains a double quote would break the
             // generated source.
-            statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("(obj." + propertyNames[0] + " == null ? 0 : obj." + propertyNames[0] + ".Count).ToString() + \" " + resourceKey + "\"")));
+            statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("(obj." + propertyNames[0] + " == null ? 0 : obj." + propertyNames[0] + ".Count).ToString() + \" " + resourceText + "\"")));
             statements.Add(new CodeSnippetStatement("\t\t}"));
             statements.Add(new CodeMethodReturnStatement(new CodeSnippetExpression("base.ConvertTo(context,culture,value,destType)")));
             method.Statements.AddRange(statements);
 
-            customTypeDescriptor.Members.Add(method);
-            return customTypeDescriptor;
+            customTypeConverter.Members.Add(method);
+            return customTypeConverter;
         }
 
         /// <summary>
@@ -1302,7 +1298,7 @@ namespace LANNOLOR.Solutions.Generic
                         bool hasRefreshAttribute = false;
                         bool hasBrowsableAttribute = false;
                         bool hasNameAttribute = false;
-                        bool hasReadnnlyAttribute = false;
+                        bool hasReadOnlyAttribute = false;
                         bool hasXmlAttribute = false;
                         bool hasXmlIgnoreAttribute = false;
                         foreach (CodeAttributeDeclaration attribute in attributes)
@@ -1313,8 +1309,8 @@ namespace LANNOLOR.Solutions.Generic
                             if (attribute.Name.ToLower().Contains("xmlignoreattribute"))
                                 hasXmlIgnoreAttribute = true;
 
-                            if (attribute.Name.ToLower().Contains("readnnlyattribute"))
-                                hasReadnnlyAttribute = true;
+                            if (attribute.Name.ToLower().Contains("readonlyattribute"))
+                                hasReadOnlyAttribute = true;
 
                             // The checks are case-insensitive substring matches on the attribute
                             // name as emitted. "propertyname" also matches the full
@@ -1341,12 +1337,12 @@ namespace LANNOLOR.Solutions.Generic
                             hasNameAttribute = true;
                         }
 
-                        if (!hasReadnnlyAttribute)
+                        if (!hasReadOnlyAttribute)
                         {
                             CodeAttributeDeclaration readonlyAttribute = new CodeAttributeDeclaration("System.ComponentModel.ReadOnly");
                             readonlyAttribute.Arguments.Add(new CodeAttributeArgument(new CodePrimitiveExpression(false)));
                             currentProperty.CustomAttributes.Add(readonlyAttribute);
-                            hasReadnnlyAttribute = true;
+                            hasReadOnlyAttribute = true;
                         }
 
                         if (!hasRefreshAttribute)
@@ -1376,12 +1372,12 @@ namespace LANNOLOR.Solutions.Generic
                                 currentProperty.CustomAttributes.Add(browsableAttr);
                                 hasBrowsableAttribute = true;
                             }
-                            if (!hasReadnnlyAttribute)
+                            if (!hasReadOnlyAttribute)
                             {
                                 CodeAttributeDeclaration readonlyattr = new CodeAttributeDeclaration("System.ComponentModel.ReadOnly");
                                 readonlyattr.Arguments.Add(new CodeAttributeArgument(new CodePrimitiveExpression(false)));
                                 type.CustomAttributes.Add(readonlyattr);
-                                hasReadnnlyAttribute = true;
+                                hasReadOnlyAttribute = true;
                             }
                         }
                         else if (string.Compare(currentProperty.Name, "DisplayName", true) == 0)
@@ -1544,10 +1540,8 @@ namespace LANNOLOR.Solutions.Generic
 
             // New collection classes are added only after the loop, because codeNamespace.Types is
             // being enumerated above.
-            foreach (object value in types.Values)
+            foreach (CodeTypeDeclaration type in types.Values)
             {
-                CodeTypeDeclaration type = value as CodeTypeDeclaration;
-
                 // adding new Collection elements in to the namespace
                 codeNamespace.Types.Add(type);
             }
@@ -1634,8 +1628,7 @@ namespace LANNOLOR.Solutions.Generic
 
                 foreach (CodeTypeMember codeMember in properties)
                 {
-                    CodeTypeMember prop = codeMember;
-                    CodeMemberProperty myProperty = prop as CodeMemberProperty;
+                    CodeMemberProperty myProperty = codeMember as CodeMemberProperty;
 
                     CodeMemberMethod method = new CodeMemberMethod();
                     method.Name = "ToString";
@@ -1707,8 +1700,8 @@ namespace LANNOLOR.Solutions.Generic
                 // Other classes return their own type name.
                 if (_customTypeList.Contains(codeTypeDeclaration.Name))
                 {
-                    string resourceKey = PropertyNameAttribute.LookupResource(resourceManagerType, codeTypeDeclaration.Name);
-                    method2.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("\""+ resourceKey  +"\"")));
+                    string resourceText = PropertyNameAttribute.LookupResource(resourceManagerType, codeTypeDeclaration.Name);
+                    method2.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("\""+ resourceText  +"\"")));
                 }
                 else
                     method2.Statements.Add(new CodeMethodReturnStatement(new CodeArgumentReferenceExpression("this.GetType().Name")));
@@ -1747,25 +1740,25 @@ namespace LANNOLOR.Solutions.Generic
         /// <param name="e">PropertyValueChangedEventArgs param</param>
         private static void _CheckMinMaxValidations(Type classType, PropertyInfo propertyInfo, PropertyValueChangedEventArgs e)
         {
-            PropertyInfo localValue = classType.GetProperty("Value");
-            object minXsdClassType;
+            PropertyInfo valueInfo = classType.GetProperty("Value");
+            object limitValue;
 
             //to check for step interval
-            PropertyInfo stepIntervalInfo = classType.GetProperty("StepInterval");
+            PropertyInfo limitInfo = classType.GetProperty("StepInterval");
             PropertyInfo stepIntervalSpecifiedInfo = classType.GetProperty("StepIntervalSpecified");
 
             // The check runs only when both StepInterval exists and its Specified flag is true. A
             // StepInterval without a StepIntervalSpecified property throws here.
-            if (stepIntervalInfo != null && stepIntervalSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && stepIntervalSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                minXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
+                limitValue = limitInfo.GetValue(e.ChangedItem.Value, null);
 
                 // The change from the old value must be an exact multiple of the step, computed in
                 // double. An old value of 2 and a new value of 5 with a step of 1.5 gives 3 % 1.5
                 // = 0, which passes. Steps that are not exact in binary can fail on valid values.
-                if (!((double.Parse(e.ChangedItem.Value.ToString()) - double.Parse(e.OldValue.ToString())) % double.Parse(minXsdClassType.ToString()) == 0))
+                if (!((double.Parse(e.ChangedItem.Value.ToString()) - double.Parse(e.OldValue.ToString())) % double.Parse(limitValue.ToString()) == 0))
                 {
-                    Message.ShowUserInputErrorDialog("Value should be multiple of the stepinterval " + minXsdClassType, "Step Interval");
+                    Message.ShowUserInputErrorDialog("Value should be multiple of the stepinterval " + limitValue, "Step Interval");
                     // The first three checks revert by putting OldValue back on the grid's
                     // grandparent object. This relies on the changed item sitting two levels under
                     // the owning parameter.
@@ -1774,64 +1767,64 @@ namespace LANNOLOR.Solutions.Generic
             }
 
             //for MinValue
-            stepIntervalInfo = classType.GetProperty("MinValue");
+            limitInfo = classType.GetProperty("MinValue");
             PropertyInfo minValueSpecifiedInfo = classType.GetProperty("MinValueSpecified");
 
             // Every check that finds a problem shows its own dialog. One edit can therefore raise
             // several dialogs and several reverts.
-            if (stepIntervalInfo != null && minValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && minValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                minXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
+                limitValue = limitInfo.GetValue(e.ChangedItem.Value, null);
                 // MinValue and MaxValue are exclusive bounds. A value equal to either bound is
                 // rejected, while MinEqual and MaxEqual below accept equality.
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) <= Convert.ToDouble(minXsdClassType))
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) <= Convert.ToDouble(limitValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value cannot be smaller than " + minXsdClassType, "MinValue");
+                    Message.ShowUserInputErrorDialog("Value cannot be smaller than " + limitValue, "MinValue");
                     propertyInfo.SetValue(e.ChangedItem.Parent.Parent.Value, e.OldValue, null);
                 }
             }
 
             //for MaxValue
-            stepIntervalInfo = classType.GetProperty("MaxValue");
+            limitInfo = classType.GetProperty("MaxValue");
             PropertyInfo maxValueSpecifiedInfo = classType.GetProperty("MaxValueSpecified");
 
-            if (stepIntervalInfo != null && maxValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && maxValueSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                object maxXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) >= Convert.ToDouble(maxXsdClassType))
+                object maxValue = limitInfo.GetValue(e.ChangedItem.Value, null);
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) >= Convert.ToDouble(maxValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value cannot exceed " + maxXsdClassType, "MaxValue");
+                    Message.ShowUserInputErrorDialog("Value cannot exceed " + maxValue, "MaxValue");
                     propertyInfo.SetValue(e.ChangedItem.Parent.Parent.Value, e.OldValue, null);
                 }
             }
 
             //for MinEqual
-            stepIntervalInfo = classType.GetProperty("MinEqual");
+            limitInfo = classType.GetProperty("MinEqual");
             PropertyInfo minEqualSpecifiedInfo = classType.GetProperty("MinEqualSpecified");
 
-            if (stepIntervalInfo != null && minEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && minEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                minXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) < Convert.ToDouble(minXsdClassType))
+                limitValue = limitInfo.GetValue(e.ChangedItem.Value, null);
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) < Convert.ToDouble(limitValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value can only be greater than equal to minequal " + minXsdClassType, "MinEqual");
+                    Message.ShowUserInputErrorDialog("Value can only be greater than equal to minequal " + limitValue, "MinEqual");
                     // MinEqual and MaxEqual revert through the Value property, the old value
                     // converted to that property's own type.
-                    localValue.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), localValue.PropertyType), null);
+                    valueInfo.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), valueInfo.PropertyType), null);
                 }
             }
 
             //for MaxEqual
-            stepIntervalInfo = classType.GetProperty("MaxEqual");
+            limitInfo = classType.GetProperty("MaxEqual");
             PropertyInfo maxEqualSpecifiedInfo = classType.GetProperty("MaxEqualSpecified");
 
-            if (stepIntervalInfo != null && maxEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
+            if (limitInfo != null && maxEqualSpecifiedInfo.GetValue(e.ChangedItem.Value, null).ToString() == "True")
             {
-                object maxXsdClassType = stepIntervalInfo.GetValue(e.ChangedItem.Value, null);
-                if (Convert.ToDouble(localValue.GetValue(e.ChangedItem.Value, null)) > Convert.ToDouble(maxXsdClassType))
+                object maxValue = limitInfo.GetValue(e.ChangedItem.Value, null);
+                if (Convert.ToDouble(valueInfo.GetValue(e.ChangedItem.Value, null)) > Convert.ToDouble(maxValue))
                 {
-                    Message.ShowUserInputErrorDialog("Value can only be less than equal to maxequal " + maxXsdClassType, "MaxEqual");
-                    localValue.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), localValue.PropertyType), null);
+                    Message.ShowUserInputErrorDialog("Value can only be less than equal to maxequal " + maxValue, "MaxEqual");
+                    valueInfo.SetValue(e.ChangedItem.Value, Convert.ChangeType(e.OldValue.ToString(), valueInfo.PropertyType), null);
                 }
             }
         }
@@ -1893,15 +1886,15 @@ namespace LANNOLOR.Solutions.Generic
         /// Deserialze the stream and create a modelobject
         /// </summary>
         /// <param name="serializer">XmlSerializer instance</param>
-        /// <param name="tr">TextReader object</param>
+        /// <param name="stream">Stream with the XML</param>
         /// <param name="objectNamespace">Model object's namespace</param>
         /// <returns></returns>
-        private static object _Deserialize(XmlSerializer serializer, Stream tr, string objectNamespace)
+        private static object _Deserialize(XmlSerializer serializer, Stream stream, string objectNamespace)
         {
             // Deserialize throws InvalidOperationException when the XML does not match the
             // generated root type. GenerateObject does not catch it; GetParameterObject swallows
             // it.
-            object o = serializer.Deserialize(tr);
+            object o = serializer.Deserialize(stream);
             // XmlSerializer leaves collections empty rather than null when their elements are
             // absent. Empty ones are nulled here so the grid and the path walkers see the same
             // shape either way.
