@@ -120,8 +120,7 @@ namespace LANNOLOR.Solutions.Generic
                 }
             }
 
-            double niceNumber = nf * Math.Pow(10, exponent);
-            return niceNumber;
+            return nf * Math.Pow(10, exponent);
         }
     }
 }
