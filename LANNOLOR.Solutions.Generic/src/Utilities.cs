@@ -1099,9 +1099,7 @@ namespace LANNOLOR.Solutions.Generic
                 MD5CryptoServiceProvider cryptoProvider = new MD5CryptoServiceProvider();
                 tdes.Key = cryptoProvider.ComputeHash(System.Text.Encoding.ASCII.GetBytes("ENCRYPTION_KEY_PLACEHOLDER"));
                 tdes.IV = iv;
-                string encryptedString =
-                    Convert.ToBase64String(tdes.CreateEncryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length));
-                return encryptedString;
+                return Convert.ToBase64String(tdes.CreateEncryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length));
             }
         }
 
@@ -1124,9 +1122,7 @@ namespace LANNOLOR.Solutions.Generic
                 MD5CryptoServiceProvider cryptoProvider = new MD5CryptoServiceProvider();
                 tdes.Key = cryptoProvider.ComputeHash(System.Text.Encoding.ASCII.GetBytes("ENCRYPTION_KEY_PLACEHOLDER"));
                 tdes.IV = iv;
-                string decryptedString =
-                    System.Text.Encoding.ASCII.GetString(tdes.CreateDecryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length));
-                return decryptedString;
+                return System.Text.Encoding.ASCII.GetString(tdes.CreateDecryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length));
             }
         }
 
