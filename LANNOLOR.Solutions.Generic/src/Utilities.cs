@@ -652,8 +652,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i] + @"%";
@@ -695,8 +693,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i] + @"_";
@@ -737,8 +733,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i].Remove((splitStr[i].Length) - 1) + @"*";
@@ -779,8 +773,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0 && i < splitStr.Length - 1)
                                 {
                                     parsedStr += splitStr[i].Remove((splitStr[i].Length) - 1) + @"?";
@@ -854,8 +846,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0)
                                 {
                                     containsWildCard = true;
@@ -894,8 +884,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0)
                                 {
                                     containsWildCard = true;
@@ -934,8 +922,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0)
                                 {
                                     containsWildCard = false;
@@ -973,8 +959,6 @@ namespace LANNOLOR.Solutions.Generic
                             int count = _BackSlashCounter(str);
                             if (count > 0)
                             {
-                                string tmp1 = string.Empty;
-                                string tmp2 = string.Empty;
                                 if (count % 2 != 0)
                                 {
                                     containsWildCard = false;
